@@ -1,0 +1,444 @@
+using System;
+
+namespace RF_Setting
+{
+    /// <summary>
+    /// 模块一的类定义,E31-TTL-1W,等等
+    /// </summary>
+    public class E31TTL1W_typedef : Module
+    {
+        /// <summary>
+        /// 参数定义
+        /// </summary>
+        private E31_Parameter Param = new E31_Parameter();
+
+        /// <summary>
+        /// 频率(信道)的说明,中文
+        /// </summary>
+        private string Freq_string_CN = "信道CH:0 - 255  对应频率:425MHz + CH*0.1MHz";
+
+        /// <summary>
+        /// 频率(信道)的说明,英文
+        /// </summary>
+        private string Freq_string_EN = "Channel:0 - 255  Frequency:425MHz + CH*0.1MHz";
+
+        /// <summary>
+        /// 地址AD的说明,中文
+        /// </summary>
+        private string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
+
+        /// <summary>
+        /// 地址AD的说明,英文
+        /// </summary>
+        private string ADDR_string_EN = "Address: 0 - 0xFFFF";
+
+        /// <summary>
+        /// 模块类定义的构造函数.在构造函数中对于会被覆盖的参数赋予默认值
+        /// </summary>
+        public E31TTL1W_typedef()
+        {
+            //预置参数
+            this.Preset_Param = new Byte[6];
+            // The six preset bytes use the same layout Convert_from_Parameter_to_Bytes produces:
+            // header, ADDH, ADDL, SPED, CHAN, OPTION.
+            this.Preset_Param[0] = 0xc0;
+            this.Preset_Param[1] = 0x00;
+            this.Preset_Param[2] = 0x00;
+            this.Preset_Param[3] = 0x18;//串口9600 8N1 空速2.4k
+            // 0x50 is channel 80, and 425 + 80*100/1000 = 433.0MHz, which matches the trailing
+            // note.
+            this.Preset_Param[4] = 0x50;//信道80(433MHz)
+            this.Preset_Param[5] = 0x44;// 透传,推挽上拉,不使用前向纠错,定点,1s
+
+            //变量初始化
+            this.Air_Rate_enum = new string[8];
+            // Air_rate indexes this array directly, so the eight entries cover codes 0-7.
+            this.Air_Rate_enum[0] = "1.2Kbps";
+            this.Air_Rate_enum[1] = "2.4Kbps";
+            this.Air_Rate_enum[2] = "4.8Kbps";
+            this.Air_Rate_enum[3] = "9.6Kbps";
+            this.Air_Rate_enum[4] = "19.2Kbps";
+            this.Air_Rate_enum[5] = "38.4Kbps";
+            this.Air_Rate_enum[6] = "50Kbps";
+            this.Air_Rate_enum[7] = "70Kbps";
+
+            // PA_level indexes this array directly, so the four entries cover codes 0-3, listed
+            // from highest to lowest power.
+            this.PA_Level_enum = new string[4];
+            this.PA_Level_enum[0] = "30dBm";
+            this.PA_Level_enum[1] = "27dBm";
+            this.PA_Level_enum[2] = "24dBm";
+            this.PA_Level_enum[3] = "21dBm";
+
+            // WOR_timing indexes this array directly, so the eight entries cover codes 0-7 in
+            // 250ms steps.
+            this.WOR_enum = new string[8];
+            this.WOR_enum[0] = "250ms";
+            this.WOR_enum[1] = "500ms";
+            this.WOR_enum[2] = "750ms";
+            this.WOR_enum[3] = "1000ms";
+            this.WOR_enum[4] = "1250ms";
+            this.WOR_enum[5] = "1500ms";
+            this.WOR_enum[6] = "1750ms";
+            this.WOR_enum[7] = "2000ms";
+
+            this.Name = "E31";
+            // ID 0x31 distinguishes this model from E51 (0x51) and E70 (0x70).
+            this.ID = 0x31;
+            this.Additional = 0x1e;
+
+            //频率计算公式(Freq_base+step*CHANNEL/1000)
+            this.Freq_base = 425;
+            // Freq_step is in kHz, so each channel adds 0.1MHz. Channel 255 gives 425 + 25.5 =
+            // 450.5MHz.
+            this.Freq_step = 100;
+        }
+
+        /// <summary>
+        /// 接收窗口发过来的信息,将其中的数据存入到参数类中
+        /// </summary>
+        /// <param name="Param"> 传入的参数</param>
+        public override void Write_Param(uint[] Param)
+        {
+            // The fields of Param are read by position 0-9, so the array must have at least 10
+            // entries.
+            this.Param.SPED.UART_Baud = (byte)Param[0];
+            this.Param.SPED.Parity = (byte)Param[1];
+
+            // The clamp writes back into the caller's array. CHAN is a full byte, so the whole
+            // range 0-255 is valid.
+            if (Param[2] > 255) Param[2] = 255;
+            this.Param.CHAN = (byte)Param[2];
+
+            // The clamp keeps the address within 16 bits before it is split. It writes back into
+            // the caller's array.
+            if (Param[3] > 65535) Param[3] = 65535;
+            // The address is split into high and low bytes, for example 0xABCD gives ADDH 0xAB and
+            // ADDL 0xCD.
+            this.Param.ADDH = (byte)(Param[3] >> 8);
+            this.Param.ADDL = (byte)(Param[3] & 0x00ff);
+
+            this.Param.SPED.Air_rate = (byte)Param[4];
+            this.Param.OPTION.PA_level = (byte)Param[5];
+            this.Param.OPTION.IO_mode = (byte)Param[6];
+            this.Param.OPTION.FEC_enable = (byte)Param[7];
+            this.Param.OPTION.Fixed_enable = (byte)Param[8];
+            this.Param.OPTION.WOR_timing = (byte)Param[9];
+        }
+
+        /// <summary>
+        /// 将参数转化为设置模块所需的字节
+        /// </summary>
+        /// <returns>转化后的字节</returns>
+        public override byte[] Convert_from_Parameter_to_Bytes()
+        {
+            byte[] data;
+
+            data = new byte[6];
+
+            // The returned frame is always 6 bytes with a fixed 0xc0 header, the same as
+            // Preset_Param[0].
+            data[0] = (byte)(0xc0);
+            data[1] = (byte)(this.Param.ADDH);
+            data[2] = (byte)(this.Param.ADDL);
+            data[3] = (byte)(this.Param.SPED.Get_value());
+            data[4] = (byte)(this.Param.CHAN);
+            data[5] = (byte)(this.Param.OPTION.Get_value());
+
+            return data;
+        }
+
+        /// <summary>
+        /// 将读取模块参数后得到的字节解析为参数类
+        /// </summary>
+        /// <param name="buffer">存放从模块获得的参数</param>
+        public override void Convert_from_Bytes_to_Parameter(byte[] buffer)
+        {
+            // Parsing is delegated to E31_Parameter, so the expected length and layout of buffer
+            // are set there.
+            this.Param.Convert_from_Bytes_to_Parameter(buffer);
+        }
+
+        /// <summary>
+        /// 获得当前模块频率(信道)对应的频率string，比如信道2应该对应445MHz
+        /// </summary>
+        /// <param name="language">目前支持CN,EN</param>
+        /// <returns>频率说明的字符串</returns>
+        public override string Get_Freq_String(string language)
+        {
+            // Only "CN" and "EN" are recognised and the comparison is case-sensitive. Any other
+            // language string returns null.
+            if (language == "CN")
+            {
+                return this.Freq_string_CN;
+            }
+            else if (language == "EN")
+            {
+                return this.Freq_string_EN;
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 获得当前模块ADDR所表示的地址，寻址模式会使用
+        /// </summary>
+        /// <param name="language">目前支持CN,EN</param>
+        /// <returns>地址说明的字符串</returns>
+        public override string Get_ADDR_String(string language)
+        {
+            if (language == "CN")
+            {
+                return this.ADDR_string_CN;
+            }
+            else if (language == "EN")
+            {
+                return this.ADDR_string_EN;
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 获得当前模块的参数
+        /// </summary>
+        /// <returns>0x##,0x##,0x##,0x##,0x##</returns>
+        public override string Get_Param_Now()
+        {
+            string s;
+
+            // Convert.ToString(x, 16) adds no leading zeros, so a channel of 80 shows as "0x50"
+            // but a channel of 5 shows as "0x5".
+            s = "0x" + Convert.ToString(this.Param.ADDH, 16) + ", 0x" +
+                        Convert.ToString(this.Param.ADDL, 16) + ", 0x" +
+                        Convert.ToString(this.Param.SPED.Get_value(), 16) + ", 0x" +
+                        Convert.ToString(this.Param.CHAN, 16) + ", 0x" +
+                        Convert.ToString(this.Param.OPTION.Get_value(), 16);
+
+            return s;
+        }
+
+        /// <summary>
+        /// 获得当前信道对应的频率，后面带有MHz
+        /// </summary>
+        /// <returns>025.1MHz</returns>
+        public override string Get_Freq_Now()
+        {
+            // The integer product is divided by 1000.0 only afterwards, so the result is exact to
+            // 0.1MHz. Channel 80 gives "433.0MHz".
+            return ((this.Param.CHAN * this.Freq_step) / 1000.0 + this.Freq_base).ToString("f1") + "MHz";
+        }
+
+        /// <summary>
+        /// 获得字符串格式的参数(将数字转化为参数描述字符串)
+        /// </summary>
+        /// <param name="Param">参数类型</param>
+        /// <param name="language">语言</param>
+        /// <returns>字符串</returns>
+        public override string Get_Param_String(Module.Param_string Param, string language)
+        {
+            switch (Param)
+            {
+                case Param_string.Addr:
+                    // ADDH and ADDL are rejoined as a decimal string, for example 0xAB and 0xCD
+                    // give "43981".
+                    return Convert.ToString(((this.Param.ADDH << 8) | this.Param.ADDL), 10);
+
+                case Param_string.AirRate:
+                    // Each lookup indexes an array by a raw field value. A value beyond the table
+                    // length throws instead of returning null.
+                    return this.Air_Rate_enum[this.Param.SPED.Air_rate];
+
+                case Param_string.Channel:
+                    return Convert.ToString(this.Param.CHAN);
+
+                case Param_string.FEC:
+                    // If the language is neither "CN" nor "EN", the case falls through to break
+                    // and the method returns null.
+                    if (language == "CN") return Convert.ToString(this.FEC_enum_CN[this.Param.OPTION.FEC_enable]);
+                    if (language == "EN") return Convert.ToString(this.FEC_enum_EN[this.Param.OPTION.FEC_enable]);
+                    break;
+
+                case Param_string.IO:
+                    if (language == "CN") return Convert.ToString(this.IO_mode_enum_CN[this.Param.OPTION.IO_mode]);
+                    if (language == "EN") return Convert.ToString(this.IO_mode_enum_EN[this.Param.OPTION.IO_mode]);
+                    break;
+
+                case Param_string.Mode:
+                    if (language == "CN") return Convert.ToString(this.Fixed_enum_CN[this.Param.OPTION.Fixed_enable]);
+                    if (language == "EN") return Convert.ToString(this.Fixed_enum_EN[this.Param.OPTION.Fixed_enable]);
+                    break;
+
+                case Param_string.Parity:
+                    return this.Uart_Parity_enum[this.Param.SPED.Parity];
+
+                case Param_string.Power:
+                    return this.PA_Level_enum[this.Param.OPTION.PA_level];
+
+                case Param_string.UartRate:
+                    return this.Uart_Rate_enum[this.Param.SPED.UART_Baud];
+
+                case Param_string.WOR:
+                    return this.WOR_enum[this.Param.OPTION.WOR_timing];
+
+                // This model has no Reserved1 or Reserved2 setting, so both cases return null.
+                case Param_string.Reserved1:
+                    break;
+
+                case Param_string.Reserved2:
+                    break;
+
+                default:
+                    break;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// 获得参数的tip(辅助说明文本,就是界面上的tip)
+        /// </summary>
+        /// <param name="Param">参数类型</param>
+        /// <param name="language">语言</param>
+        /// <returns>字符串</returns>
+        public override string Get_Param_TXB(Module.Param_string Param, string language)
+        {
+            switch (Param)
+            {
+                case Param_string.Addr:
+                    if (language == "CN") return "10进制";
+                    if (language == "EN") return "Decimal Format";
+                    break;
+
+                case Param_string.AirRate:
+                    if (language == "CN") return "数据在空中传输的速率";
+                    if (language == "EN") return "Data rate in the air";
+                    break;
+
+                case Param_string.Channel:
+                    if (language == "CN") return "不同信道对应不同频率,10进制";
+                    if (language == "EN") return "Carrier Frequency,Decimal";
+                    break;
+
+                case Param_string.FEC:
+                    if (language == "CN") return "前向纠错算法";
+                    if (language == "EN") return "Forward Error Correction";
+                    break;
+
+                case Param_string.IO:
+                    if (language == "CN")
+                    {
+                        if (this.Param.OPTION.IO_mode == 0)//开漏,浮空
+                        {
+                            return "开漏,浮空";
+                        }
+                        else//推挽,上拉
+                        {
+                            return "推挽,上拉";
+                        }
+                    }
+
+                    if (language == "EN")
+                    {
+                        if (this.Param.OPTION.IO_mode == 0)//开漏,浮空
+                        {
+                            return "OpenDrain,Floating";
+                        }
+                        else//推挽,上拉
+                        {
+                            return "PushPull,PullUp";
+                        }
+                    }
+                    break;
+
+                case Param_string.Mode:
+                    if (language == "CN") return "透传或定点";
+                    if (language == "EN") return "Open FixedMode or not";
+                    break;
+
+                case Param_string.Parity:
+                    if (language == "CN")
+                    {
+                        // A parity code of 3 is treated the same as 0 (no parity). Any code above
+                        // 3 matches no branch and ends in null.
+                        if (this.Param.SPED.Parity == 0 || this.Param.SPED.Parity == 3)
+                        {
+                            return "无奇偶校验";
+                        }
+                        else if (this.Param.SPED.Parity == 1)
+                        {
+                            return "奇校验";
+                        }
+                        else if (this.Param.SPED.Parity == 2)
+                        {
+                            return "偶校验";
+                        }
+                    }
+                    else if (language == "EN")
+                    {
+                        if (this.Param.SPED.Parity == 0 || this.Param.SPED.Parity == 3)
+                        {
+                            return "None Parity";
+                        }
+                        else if (this.Param.SPED.Parity == 1)
+                        {
+                            return "Odd Parity";
+                        }
+                        else if (this.Param.SPED.Parity == 2)
+                        {
+                            return "Even Parity";
+                        }
+                    }
+                    break;
+
+                case Param_string.Power:
+                    if (language == "CN")
+                    {
+                        return "模块发射功率";
+                    }
+                    else if (language == "EN")
+                    {
+                        return "RF Output Power";
+                    }
+                    break;
+
+                case Param_string.UartRate:
+                    if (language == "CN")
+                    {
+                        return "串口波特率";
+                    }
+                    else if (language == "EN")
+                    {
+                        return "Uart BaudRate";
+                    }
+                    break;
+
+                case Param_string.WOR:
+                    if (language == "CN")
+                    {
+                        return "无线唤醒时间";
+                    }
+                    else if (language == "EN")
+                    {
+                        return "Work On Radio Timing";
+                    }
+                    break;
+
+                case Param_string.Reserved1:
+                    break;
+
+                case Param_string.Reserved2:
+                    break;
+
+                default:
+                    break;
+            }
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,253 @@
+using System;
+
+namespace RF_Setting
+{
+    /// <summary>
+    /// Module settings for the E32-433T33S/D, using the E32_Parameter frame layout.
+    /// </summary>
+    public class E32TTL2W_typedef : Module
+    {
+        private E32_Parameter Param = new E32_Parameter();
+        private string Freq_string_CN = "信道CH:0 - 31  对应频率:425MHz + CH*1MHz";
+        private string Freq_string_EN = "Channel:0 - 31  Frequency:425MHz + CH*1MHz";
+        private string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
+        private string ADDR_string_EN = "Address: 0 - 0xFFFF";
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public E32TTL2W_typedef()
+        {
+            // Default frame: header 0xC0, address 0, byte 3 0x1A, channel 0x17, byte 5 0x44.
+            Preset_Param = new byte[6] { 0xC0, 0x00, 0x00, 0x1A, 0x17, 0x44 };
+
+            // software parameters
+            Air_Rate_enum = new string[8] { "0.3Kbps", 
+                                            "1.2Kbps",
+                                            "2.4Kbps",
+                                            "4.8Kbps",
+                                            "9.6Kbps",
+                                            "19.2Kbps", 
+                                            "19.2Kbps",
+                                            "19.2Kbps" };
+            // Indexed by the two-bit power field, so code 0 is 33dBm.
+            PA_Level_enum = new string[4] { "33dBm", 
+                                            "30dBm",
+                                            "27dBm", 
+                                            "24dBm" }; 
+            WOR_enum = new string[8] { "250ms", 
+                                       "500ms", 
+                                       "750ms", 
+                                       "1000ms", 
+                                       "1250ms", 
+                                       "1500ms", 
+                                       "1750ms", 
+                                       "2000ms" };
+
+            Name = "E32";
+            IDname = "E32-433T33S/D";
+            ID = 0x32;
+            Additional = 33;
+            // With these values, channel 0x17 shows 433.0MHz in Get_Freq_Now.
+            Freq_base = 410;
+            Freq_step = 1000;
+        }
+		
+        /// <summary>
+        /// Param needs ten entries in the same order as the other modules. Values outside their bit
+        /// widths are not checked.
+        /// </summary>
+        public override void Write_Param(uint[] Param)
+        {
+            this.Param.SPED.UART_Baud = (byte)Param[0];
+            this.Param.SPED.Parity = (byte)Param[1];
+            // Caps the channel at 32. The caller's array is modified.
+            if (Param[2] > 32) Param[2] = (uint)32;
+            this.Param.CHAN = (byte)Param[2];
+            // Caps the address at 16 bits, then splits it into ADDH and ADDL.
+            if (Param[3] > 65535) Param[3] = (uint)65535;
+            this.Param.ADDH = (byte)(Param[3] >> 8);
+            this.Param.ADDL = (byte)(Param[3] & 0xFF);
+            this.Param.SPED.Air_rate = (byte)Param[4];
+            this.Param.OPTION.PA_level = (byte)Param[5];
+            this.Param.OPTION.IO_mode = (byte)Param[6];
+            this.Param.OPTION.FEC_enable = (byte)Param[7];
+            this.Param.OPTION.Fixed_enable = (byte)Param[8];
+            this.Param.OPTION.WOR_timing = (byte)Param[9];
+
+        }
+        /// <summary>
+        /// Frame order: 0xC0, ADDH, ADDL, SPED byte, CHAN, OPTION byte.
+        /// </summary>
+        public override byte[] Convert_from_Parameter_to_Bytes()
+        {
+            byte[] buffer = new byte[6];
+            buffer[0] = 0xC0;
+            buffer[1] = Param.ADDH;
+            buffer[2] = Param.ADDL;
+            buffer[3] = Param.SPED.Get_value();
+            buffer[4] = Param.CHAN;
+            buffer[5] = Param.OPTION.Get_value();
+            return buffer;
+        }
+        public override void Convert_from_Bytes_to_Parameter(byte[] buffer)
+        {
+            Param.Convert_from_Bytes_to_Parameter(buffer);
+        }
+
+        /// <summary>
+        /// Returns null unless the language is "CN" or "EN".
+        /// </summary>
+        public override string Get_Freq_String(string language)
+        {
+            if (language == "CN")
+            {
+                return Freq_string_CN;
+            }
+            else if (language == "EN")
+            {
+                return Freq_string_EN;
+            }
+            else return null;
+        }
+
+        public override string Get_ADDR_String(string language)
+        {
+            if (language == "CN")
+            {
+                return ADDR_string_CN;
+            }
+            else if (language == "EN")
+            {
+                return ADDR_string_EN;
+            }
+            else return null;
+        }
+
+        /// <summary>
+        /// Each byte is shown in hex with no padding.
+        /// </summary>
+        public override string Get_Param_Now()
+        {
+            return "0x" + Convert.ToString(Param.ADDH, 16) + ", 0x" + Convert.ToString(Param.ADDL, 16) + ", 0x" + Convert.ToString(Param.SPED.Get_value(), 16) + ", 0x" + Convert.ToString(Param.CHAN, 16) + ", 0x" + Convert.ToString(Param.OPTION.Get_value(), 16);
+        }
+
+        public override string Get_Freq_Now()
+        {
+            // Formatted with "f1" in the current culture.
+            return (((double)(Param.CHAN) * Freq_step / 1000) + Freq_base).ToString("f1") + "MHz";
+        }
+
+        /// <summary>
+        /// Returns null for reserved fields or an unknown language; the lookups index straight from
+        /// the decoded fields.
+        /// </summary>
+        public override string Get_Param_String(Param_string Param, string language)
+        {
+            switch (Param)
+            {
+                // Address shown in decimal, e.g. 0x01, 0x00 gives "256".
+                case Param_string.Addr: return Convert.ToString((this.Param.ADDH << 8) | this.Param.ADDL,10);
+                case Param_string.AirRate: return Air_Rate_enum[this.Param.SPED.Air_rate];
+                case Param_string.Channel: return Convert.ToString(this.Param.CHAN);
+                case Param_string.FEC: if (language == "CN") return Convert.ToString(FEC_enum_CN[this.Param.OPTION.FEC_enable]); else if (language == "EN") return Convert.ToString(FEC_enum_EN[this.Param.OPTION.FEC_enable]); break;
+                case Param_string.IO: if (language == "CN") return Convert.ToString(IO_mode_enum_CN[this.Param.OPTION.IO_mode]); else if (language == "EN") return Convert.ToString(IO_mode_enum_EN[this.Param.OPTION.IO_mode]); break;
+                case Param_string.Mode: if (language == "CN") return Convert.ToString(Fixed_enum_CN[this.Param.OPTION.Fixed_enable]); else if (language == "EN") return Convert.ToString(Fixed_enum_EN[this.Param.OPTION.Fixed_enable]); break;
+                case Param_string.Parity: return Uart_Parity_enum[this.Param.SPED.Parity];
+                case Param_string.Power: return PA_Level_enum[this.Param.OPTION.PA_level];
+                case Param_string.UartRate: return Uart_Rate_enum[this.Param.SPED.UART_Baud];
+                case Param_string.WOR: return WOR_enum[this.Param.OPTION.WOR_timing];
+                case Param_string.Reserved1: break;
+                case Param_string.Reserved2: break;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Returns null when the language or field has no hint.
+        /// </summary>
+        public override string Get_Param_TXB(Param_string Param, string language)
+        {
+            switch (Param)
+            {
+                case Param_string.Addr: if (language == "CN") return "10进制";else if (language == "EN") return "Decimal Format"; break;
+                case Param_string.AirRate: if (language == "CN") return "数据在空中传输的速率"; else if (language == "EN") return "Data rate in the air"; break;
+                case Param_string.Channel: if (language == "CN") return "不同信道对应不同频率,10进制"; else if (language == "EN") return "Carrier Frequency,Decimal"; break;
+                case Param_string.FEC: if (language == "CN") return "前向纠错算法"; else if (language == "EN") return "Forward Error Correction"; break;
+                case Param_string.IO:
+                    {
+                        if (language == "CN")
+                        {
+                            // The IO hint depends on the IO mode currently stored.
+                            if (this.Param.OPTION.IO_mode == 0) return "开漏,浮空";
+                            return "推挽,上拉";
+                        }
+                        else if (language == "EN")
+                        {
+                            if (this.Param.OPTION.IO_mode == 0) return "OpenDrain,Floating";
+                            return "PushPull,PullUp";
+                        }
+
+                    }
+                    break;
+                case Param_string.Mode: if (language == "CN") return "透传或定点"; else if (language == "EN") return "Open FixedMode or not"; break;
+                case Param_string.Parity:
+                    {
+                        if (language == "CN")
+                        {
+                            // Parity codes 0 and 3 both show as no parity.
+                            if (this.Param.SPED.Parity == 0 || this.Param.SPED.Parity == 3) return "无奇偶校验";
+                            else if (this.Param.SPED.Parity == 1) return "奇校验";
+                            else if (this.Param.SPED.Parity == 2) return "偶校验";
+                        }
+                        else if (language == "EN")
+                        {
+                            if (this.Param.SPED.Parity == 0 || this.Param.SPED.Parity == 3) return "None Parity";
+                            else if (this.Param.SPED.Parity == 1) return "Odd Parity";
+                            else if (this.Param.SPED.Parity == 2) return "Even Parity";
+                        }
+
+                    }
+                    break;
+                case Param_string.Power:
+                    {
+                        if (language == "CN")
+                        {
+                            return "模块发射功率";
+                        }
+                        else if (language == "EN")
+                        {
+                            return "RF Output Power";
+                        }
+                    }
+                    break;
+                case Param_string.UartRate:
+                    {
+                        if (language == "CN")
+                        {
+                            return "串口波特率";
+                        }
+                        else if (language == "EN")
+                        {
+                            return "Uart BaudRate";
+                        }
+                    }
+                    break;
+                case Param_string.WOR:
+                    {
+                        if (language == "CN")
+                        {
+                            return "无线唤醒时间";
+                        }
+                        else if (language == "EN")
+                        {
+                            return "Work On Radio Timing";
+                        }
+                    }
+                    break;
+                case Param_string.Reserved1: break;
+                case Param_string.Reserved2: break;
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,300 @@
+using System;
+
+namespace RF_Setting
+{
+    /// <summary>
+    /// E41 variant with a two-byte address and six-byte frame; differs from E41T10S2_typedef only
+    /// in Additional and the power labels.
+    /// </summary>
+    public class E41T100S2_typedef : Module
+    {
+        E41_Parameter Param = new E41_Parameter();
+        string Freq_string_CN = "信道CH:0 - 80  对应频率:425MHz + CH*0.2MHz";
+        string Freq_string_EN = "Channel:0 - 80  Frequency:425MHz + CH*0.2MHz";
+        string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
+        string ADDR_string_EN = "Address: 0 - 0xFFFF";
+        public E41T100S2_typedef()
+        {
+            // Default frame: header, ADDH, ADDL, SPED, CHAN, OPTION, in the order
+            // Convert_from_Parameter_to_Bytes writes them.
+            this.Preset_Param = new byte[6];
+            this.Preset_Param[0] = 0xC0;
+            this.Preset_Param[1] = 0;
+            this.Preset_Param[2] = 0;
+            // Preset SPED 0b00011000: parity 0, baud index 3, air rate index 0.
+            this.Preset_Param[3] = 0b00011000;
+            // Channel 40 is 425 + 40 * 0.2 = 433.0 MHz.
+            this.Preset_Param[4] = 40;
+            // Preset OPTION 0b00011100 decodes, under E41_OPTION_typedef, to WOR index 1, FEC 1,
+            // IO 1, PA index 0.
+            this.Preset_Param[5] = 0b00011100;
+            this.Air_Rate_enum = new string[4];
+            this.Air_Rate_enum[0] = "2000";
+            this.Air_Rate_enum[1] = "5000";
+            this.Air_Rate_enum[2] = "10000";
+            this.Air_Rate_enum[3] = "25000";
+            // Index 0 is the highest power; the two-bit PA field selects the entry.
+            this.PA_Level_enum = new string[4];
+            this.PA_Level_enum[0] = "20dbm";
+            this.PA_Level_enum[1] = "16dbm";
+            this.PA_Level_enum[2] = "13dbm";
+            this.PA_Level_enum[3] = "10dbm";
+            // Eight entries to cover every value of the three-bit WOR field.
+            this.WOR_enum = new string[8];
+            this.WOR_enum[0] = "1S";
+            this.WOR_enum[1] = "2S";
+            this.WOR_enum[2] = "3S";
+            this.WOR_enum[3] = "4S";
+            this.WOR_enum[4] = "5S";
+            this.WOR_enum[5] = "6S";
+            this.WOR_enum[6] = "7S";
+            this.WOR_enum[7] = "8S";
+            Name = "E41";
+            ID = 0x41;
+            // 20 here, 10 in E41T10S2_typedef; with Name and ID shared, this is what tells the two
+            // apart.
+            Additional = 20;
+            Freq_base = 425;
+            Freq_step = 200;
+        }
+        /// <summary>
+        /// Same ten-element Param order as the other E41 classes; clamps are written back into the
+        /// caller's array.
+        /// </summary>
+        public override void Write_Param(UInt32[] Param)
+        {
+            this.Param.SPED.UART_Baud = (byte)Param[0];
+            this.Param.SPED.Parity = (byte)Param[1];
+            // Channel capped at 80 to match the stated range.
+            if (Param[2] > 0x50) Param[2] = 0x50;
+            this.Param.CHAN = (byte)Param[2];
+            // Address capped at 0xFFFF, so 0x12345 becomes 0xFFFF rather than being truncated to
+            // 0x2345.
+            if (Param[3] > 0xffff) Param[3] = 0xffff;
+            // Big-endian: 0x1234 gives ADDH 0x12, ADDL 0x34.
+            this.Param.ADDH = (byte)(Param[3] >> 8);
+            this.Param.ADDL = (byte)(Param[3] & 0xff);
+            // Values are cast, not masked; oversized input corrupts neighbouring bits when packed.
+            this.Param.SPED.Air_rate = (byte)Param[4];
+            this.Param.OPTION.PA_level = (byte)Param[5];
+            this.Param.OPTION.IO_mode = (byte)Param[6];
+            this.Param.OPTION.FEC_enable = (byte)Param[7];
+            this.Param.OPTION.Fixed_enable = (byte)Param[8];
+            this.Param.OPTION.WOR_timing = (byte)Param[9];
+        }
+        /// <summary>
+        /// Six-byte frame; must stay in step with E41_Parameter.Convert_from_Bytes_to_Parameter
+        /// offsets 1..5.
+        /// </summary>
+        public override byte[] Convert_from_Parameter_to_Bytes()
+        {
+            byte[] temp = new byte[6];
+            temp[0] = 0xc0;
+            temp[1] = this.Param.ADDH;
+            temp[2] = this.Param.ADDL;
+            temp[3] = this.Param.SPED.Get_value();
+            temp[4] = this.Param.CHAN;
+            temp[5] = this.Param.OPTION.Get_value();
+            return temp;
+        }
+
+        public override void Convert_from_Bytes_to_Parameter(byte[] buffer)
+        {
+            // Byte 0, the header, is ignored on decode; buffer must hold at least six bytes.
+            this.Param.Convert_from_Bytes_to_Parameter(buffer);
+        }
+        public override string Get_Freq_String(string language)
+        {
+            if (language == "CN")
+            {
+                return Freq_string_CN;
+            }
+            else if (language == "EN")
+            {
+                return Freq_string_EN;
+            }
+            else return null;
+        }
+        public override string Get_ADDR_String(string language)
+        {
+            if (language == "CN")
+            {
+                return ADDR_string_CN;
+            }
+            else if (language == "EN")
+            {
+                return ADDR_string_EN;
+            }
+            else return null;
+        }
+        /// <summary>
+        /// Frame bytes without the header, in unpadded hex.
+        /// </summary>
+        public override string Get_Param_Now()
+        {
+            return "0x" + Convert.ToString(this.Param.ADDH, 16)
+                + ", " + "0x" + Convert.ToString(this.Param.ADDL, 16)
+                + ", " + "0x" + Convert.ToString(this.Param.SPED.Get_value(), 16)
+                + ", " + "0x" + Convert.ToString(this.Param.CHAN, 16)
+                + ", " + "0x" + Convert.ToString(this.Param.OPTION.Get_value(), 16);
+        }
+        public override string Get_Freq_Now()
+        {
+            // Example: CHAN 80 gives 80 * 200 / 1000.0 + 425 = 441.0 MHz.
+            return (this.Param.CHAN * this.Freq_step / 1000.0 + this.Freq_base).ToString("f1") + "MHz";
+        }
+        public override string Get_Param_String(Param_string Param, string language)
+        {
+            switch (Param)
+            {
+                case Param_string.Addr:
+                    // Address shown in decimal here, unlike the four-byte variant, which shows
+                    // hex.
+                    return Convert.ToString(this.Param.ADDH * 0x100 + this.Param.ADDL, 10);
+                case Param_string.AirRate:
+                    // Lookups index arrays directly; out-of-range field values throw.
+                    return this.Air_Rate_enum[this.Param.SPED.Air_rate];
+                case Param_string.Channel:
+                    return Convert.ToString(this.Param.CHAN);
+                case Param_string.FEC:
+                    if (language == "CN") return Convert.ToString(FEC_enum_CN[this.Param.OPTION.FEC_enable]);
+                    else if (language == "EN") return Convert.ToString(FEC_enum_EN[this.Param.OPTION.FEC_enable]);
+                    break;
+                case Param_string.IO:
+                    if (language == "CN") return Convert.ToString(IO_mode_enum_CN[this.Param.OPTION.IO_mode]);
+                    else if (language == "EN") return Convert.ToString(IO_mode_enum_EN[this.Param.OPTION.IO_mode]);
+                    break;
+                case Param_string.Mode:
+                    if (language == "CN") return Convert.ToString(Fixed_enum_CN[this.Param.OPTION.Fixed_enable]);
+                    else if (language == "EN") return Convert.ToString(Fixed_enum_EN[this.Param.OPTION.Fixed_enable]);
+                    break;
+                case Param_string.Parity:
+                    // Uart_Parity_enum has to cover all four two-bit parity values, including 3.
+                    return this.Uart_Parity_enum[this.Param.SPED.Parity];
+                case Param_string.Power:
+                    return this.PA_Level_enum[this.Param.OPTION.PA_level];
+                case Param_string.UartRate:
+                    return this.Uart_Rate_enum[this.Param.SPED.UART_Baud];
+                case Param_string.WOR:
+                    return this.WOR_enum[this.Param.OPTION.WOR_timing];
+            }
+            return null;
+        }
+        public override string Get_Param_TXB(Param_string Param, string language)
+        {
+            switch (Param)
+            {
+                case Param_string.Addr:
+                    if (language == "CN") return "10进制";
+                    else if (language == "EN") return "Decimal Format";
+                    break;
+                case Param_string.AirRate:
+                    if (language == "CN") return "数据在空中传输的速率";
+                    else if (language == "EN") return "Data rate in the air";
+                    break;
+                case Param_string.Channel:
+                    if (language == "CN") return "不同信道对应不同频率,10进制";
+                    else if (language == "EN") return "Carrier Frequency,Decimal";
+                    break;
+                case Param_string.FEC:
+                    if (language == "CN") return "前向纠错算法";
+                    else if (language == "EN") return "Forward Error Correction";
+                    break;
+                case Param_string.IO:
+                    if (language == "CN")
+                    {
+                        // Any nonzero IO_mode is reported as push-pull.
+                        if (this.Param.OPTION.IO_mode == 0)
+                        {
+                            return "开漏,浮空";
+                        }
+                        else
+                        {
+                            return "推挽,上拉";
+                        }
+                    }
+                    else if (language == "EN")
+                    {
+                        if (this.Param.OPTION.IO_mode == 0)
+                        {
+                            return "OpenDrain,Floating";
+                        }
+                        else
+                        {
+                            return "PushPull,PullUp";
+                        }
+                    }
+                    break;
+                case Param_string.Mode:
+                    if (language == "CN") return "透传或定点";
+                    else if (language == "EN") return "Open FixedMode or not";
+                    break;
+                case Param_string.Parity:
+                    if (language == "CN")
+                    {
+                        // Parity 3 is reported as no parity, the same as 0.
+                        if (this.Param.SPED.Parity == 0 || this.Param.SPED.Parity == 3)
+                        {
+                            return "无奇偶校验";
+                        }
+                        else if (this.Param.SPED.Parity == 1)
+                        {
+                            return "奇校验";
+                        }
+                        else if (this.Param.SPED.Parity == 2)
+                        {
+                            return "偶校验";
+                        }
+
+                    }
+                    else if (language == "EN")
+                    {
+                        if (this.Param.SPED.Parity == 0 || this.Param.SPED.Parity == 3)
+                        {
+                            return "None Parity";
+                        }
+                        else if (this.Param.SPED.Parity == 1)
+                        {
+                            return "Odd Parity";
+                        }
+                        else if (this.Param.SPED.Parity == 2)
+                        {
+                            return "Even Parity";
+                        }
+                    }
+                    break;
+                case Param_string.Power:
+                    if (language == "CN")
+                    {
+                        return "模块发射功率";
+                    }
+                    else if (language == "EN")
+                    {
+                        return "RF Output Power";
+                    }
+                    break;
+                case Param_string.UartRate:
+                    if (language == "CN")
+                    {
+                        return "串口波特率";
+                    }
+                    else if (language == "EN")
+                    {
+                        return "Uart BaudRate";
+                    }
+                    break;
+                case Param_string.WOR:
+                    if (language == "CN")
+                    {
+                        return "无线唤醒时间";
+                    }
+                    else if (language == "EN")
+                    {
+                        return "Work On Radio Timing";
+                    }
+                    break;
+            }
+            return null;
+        }
+    }
+}

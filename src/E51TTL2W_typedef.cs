@@ -1,0 +1,263 @@
+using System;
+
+namespace RF_Setting
+{
+    /// <summary>
+    /// Model definition built on E51_Parameter. The channel range is 0 to 63 and the frequency is
+    /// 225 MHz plus 0.2 MHz per channel.
+    /// </summary>
+    public class E51TTL2W_typedef : Module
+    {
+        //参数Parameters
+        private E51_Parameter Param = new E51_Parameter();
+        //通道物理频率String
+        private string Freq_string_CN = "信道CH:0 - 63  对应频率:225MHz + CH*0.2MHz";
+        private string Freq_string_EN = "Channel:0 - 63  Frequency:225MHz + CH*0.2MHz";
+        //地址String
+        private string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
+        private string ADDR_string_EN = "Address: 0 - 0xFFFF";
+
+        //构造函数
+        public E51TTL2W_typedef() 
+        {
+            //Parameter Set
+            Preset_Param = new byte[6];
+            // The preset frame follows the header, ADDH, ADDL, SPED, CHAN, OPTION order that
+            // Convert_from_Parameter_to_Bytes writes.
+            Preset_Param[0] = 0xc0;
+            Preset_Param[1] = 0x00;
+            Preset_Param[2] = 0x00;
+            Preset_Param[3] = 0x18;
+            Preset_Param[4] = 0x19;
+            Preset_Param[5] = 0x44;
+
+            //参数字符串拼接TXB
+            Air_Rate_enum = new string[8] { "1.2Kbps", "2.4Kbps", "4.8Kbps", "9.6Kbps", "19.2Kbps", "38.4Kbps", "50Kbps", "70Kbps" };
+            PA_Level_enum = new string[4] { "33dBm", "30dBm", "27dBm", "24dBm" };
+            WOR_enum = new string[8] { "250ms", "500ms", "750ms", "1000ms", "1250ms", "1500ms", "1750ms", "2000ms" };
+
+            //Type Set
+            Name = "E31";
+            ID = 81;
+            Additional = 33;
+            // Freq_base is in MHz and Freq_step in kHz; Get_Freq_Now divides the step by 1000.
+            Freq_base = 225;
+            Freq_step = 200;
+        }
+
+        //将参数写入Parameter参数
+        //Write the data in Param into Param[]
+        public override void Write_Param(uint[] Param)
+        {
+            //Parameter Write Into Param[]
+            this.Param.SPED.UART_Baud = (byte)Param[0];             //Uart Baudrate[0,1,2,3,4,5,6,7]
+            this.Param.SPED.Parity = (byte)Param[1];                //Parity Check[0,1,2,3]
+            // Channel is clamped to 63, so 100 becomes 63. The clamped value is also written back
+            // into the caller's array.
+            if (Param[2] > 63) Param[2] = 63;
+            this.Param.CHAN = (byte)Param[2];                       //Channel 0x0-0x3f(Max:63)
+            // Clamping to 65535 keeps the address within two bytes; 70000 is stored as ADDH 0xFF
+            // and ADDL 0xFF.
+            if (Param[3] > 65535) Param[3] = 65535;
+            this.Param.ADDH = (byte)(Param[3] >> 8);                //Address High Bit 0x00-0xff(Max:0xffff)
+            this.Param.ADDL = (byte)(Param[3] & 0xff);              //Address Low Bit 0x00-0xff(Max:0xffff)
+            this.Param.SPED.Air_rate = (byte)Param[4];              //Air Datarate[0,1,2,3,4,5,6,7]
+            this.Param.OPTION.PA_level = (byte)Param[5];            //Transmitt power[0,1,2,3]
+            this.Param.OPTION.IO_mode = (byte)Param[6];             //TX IO mode[0:OD,1:PP]
+            this.Param.OPTION.FEC_enable = (byte)Param[7];          //FEC switch[0:disable,1:enable]
+            this.Param.OPTION.Fixed_enable = (byte)Param[8];        //Transparent[0:FixedMode,1:TransMode]
+            this.Param.OPTION.WOR_timing = (byte)Param[9];          //Wireless wakeup time[0,1,2,3,4,5,6,7]
+        }
+
+        /// <summary>
+        /// The byte order here must stay in step with
+        /// E51_Parameter.Convert_from_Bytes_to_Parameter.
+        /// </summary>
+        public override byte[] Convert_from_Parameter_to_Bytes()
+        {
+            byte[] databuffer = new byte[6];
+            databuffer[0] = 0xc0;               //Save Flash = 0xc0;  Not Save Flash = 0xc2
+            databuffer[1] = Param.ADDH;         //Address High Byte
+            databuffer[2] = Param.ADDL;         //Address Low Byte
+            databuffer[3] = Param.SPED.Get_value();
+            databuffer[4] = Param.CHAN;
+            databuffer[5] = Param.OPTION.Get_value();
+            return databuffer;
+        }
+
+        public override void Convert_from_Bytes_to_Parameter(byte[] buffer)
+        {
+            //Convert Byte buffer[] into Parameter
+            Param.Convert_from_Bytes_to_Parameter(buffer);
+        }
+
+        /// <summary>
+        /// Returns null for any language other than "CN" or "EN".
+        /// </summary>
+        public override string Get_Freq_String(string language)
+        {
+            if (language == "CN")
+            {
+                return Freq_string_CN;
+            }
+            else if (language == "EN")
+            {
+                return Freq_string_EN;
+            }
+            else
+                return null;
+        }
+
+        public override string Get_ADDR_String(string language)
+        {
+            if (language == "CN")
+            {
+                return ADDR_string_CN;
+            }
+            else if (language == "EN")
+            {
+                return ADDR_string_EN;
+            }
+            else
+                return null;
+        }
+
+        //获取模块当前参数
+        public override string Get_Param_Now()
+        {
+            return
+            ("0x" + Convert.ToString(Param.ADDH, 16)) + ", "
+            + ("0x" + Convert.ToString(Param.ADDL, 16)) + ", "
+            + ("0x" + Convert.ToString(Param.SPED.Get_value(), 16)) + ", "
+            + ("0x" + Convert.ToString(Param.CHAN, 16)) + ", "
+            + ("0x" + Convert.ToString(Param.OPTION.Get_value(), 16));
+        }
+
+        /// <summary>
+        /// Channel 63 gives 63 * 200 / 1000.0 + 225 = 237.6 MHz.
+        /// </summary>
+        public override string Get_Freq_Now()
+        {
+            return (Param.CHAN * Freq_step / 1000.0 + Freq_base).ToString("f1") + "MHz";
+        }
+
+        //获取不同信息
+        public override string Get_Param_String(Param_string Param, string language)
+        {
+            // A field value past the end of its table throws instead of returning null. Any other
+            // language falls through to null.
+            switch (Param)
+            {
+                case Param_string.Addr: return Convert.ToString(((this.Param.ADDH << 8) | this.Param.ADDL), 10);
+                case Param_string.AirRate: return Air_Rate_enum[this.Param.SPED.Air_rate];
+                case Param_string.Channel: return Convert.ToString(this.Param.CHAN);
+                case Param_string.FEC:
+                    if (language == "CN") return Convert.ToString(FEC_enum_CN[this.Param.OPTION.FEC_enable]);
+                    else if (language == "EN") return Convert.ToString(FEC_enum_EN[this.Param.OPTION.FEC_enable]);
+                    break;
+                case Param_string.IO:
+                    if (language == "CN") return Convert.ToString(IO_mode_enum_CN[this.Param.OPTION.IO_mode]);
+                    else if (language == "EN") return Convert.ToString(IO_mode_enum_EN[this.Param.OPTION.IO_mode]);
+                    break;
+                case Param_string.Mode:
+                    if (language == "CN") return Convert.ToString(Fixed_enum_CN[this.Param.OPTION.Fixed_enable]);
+                    else if (language == "EN") return Convert.ToString(Fixed_enum_EN[this.Param.OPTION.Fixed_enable]);
+                    break;
+                case Param_string.Parity: return Uart_Parity_enum[this.Param.SPED.Parity];
+                case Param_string.Power: return PA_Level_enum[this.Param.OPTION.PA_level];
+                case Param_string.UartRate: return Uart_Rate_enum[this.Param.SPED.UART_Baud];
+                case Param_string.WOR: return WOR_enum[this.Param.OPTION.WOR_timing];
+            }
+            return null;
+        }
+
+        //获取提示信息
+        public override string Get_Param_TXB(Param_string Param, string language)
+        {
+            switch (Param)
+            {
+                case Param_string.Addr:
+                    {
+                        if (language == "CN") return "10进制";
+                        else if (language == "EN") return "Decimal Format";
+                    }
+                    break;
+                case Param_string.AirRate:
+                    {
+                        if (language == "CN") return "数据在空中传输的速率";
+                        else if (language == "EN") return "Data rate in the air";
+                    }
+                    break;
+                case Param_string.Channel:
+                    {
+                        if (language == "CN") return "不同信道对应不同频率,10进制";
+                        else if (language == "EN") return "Carrier Frequency,Decimal";
+                    }
+                    break;
+                case Param_string.FEC:
+                    {
+                        if (language == "CN") return "前向纠错算法";
+                        else if (language == "EN") return "Forward Error Correction";
+                    }
+                    break;
+                case Param_string.IO:
+                    {
+                        if (language == "CN")
+                        {
+                            if (this.Param.OPTION.IO_mode == 0) { return "开漏,浮空"; }
+                            else return "推挽,上拉";
+                        }
+                        else if (language == "EN")
+                        {
+                            if (this.Param.OPTION.IO_mode == 0) { return "OpenDrain,Floating"; }
+                            else return "PushPull,PullUp";
+                        }
+                    }
+                    break;
+                case Param_string.Mode:
+                    {
+                        if (language == "CN") return "透传或定点";
+                        else if (language == "EN") return "Open FixedMode or not";
+                    }
+                    break;
+                case Param_string.Parity:
+                    {
+                        if (language == "CN")
+                        {
+                            // Values 0 and 3 both mean "no parity", so all four two-bit values are
+                            // covered.
+                            if (this.Param.SPED.Parity == 0x00 || this.Param.SPED.Parity == 0x03) { return "无奇偶校验"; }
+                            else if (this.Param.SPED.Parity == 0x01) { return "奇校验"; }
+                            else if (this.Param.SPED.Parity == 0x02) { return "偶校验"; }
+                        }
+                        else if (language == "EN")
+                        {
+                            if (this.Param.SPED.Parity == 0x00 || this.Param.SPED.Parity == 0x03) { return "None Parity"; }
+                            else if (this.Param.SPED.Parity == 0x01) { return "Odd Parity"; }
+                            else if (this.Param.SPED.Parity == 0x02) { return "Even Parity"; }
+                        }
+                    }
+                    break;
+                case Param_string.Power:
+                    {
+                        if (language == "CN") { return "模块发射功率"; }
+                        else if (language == "EN") { return "RF Output Power"; }
+                    }
+                    break;
+                case Param_string.UartRate:
+                    {
+                        if (language == "CN") { return "串口波特率"; }
+                        else if (language == "EN") { return "Uart BaudRate"; }
+                    }
+                    break;
+                case Param_string.WOR:
+                    {
+                        if (language == "CN") { return "无线唤醒时间"; }
+                        else if (language == "EN") { return "Work On Radio Timing"; }
+                    }
+                    break;
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,248 @@
+using System;
+
+namespace RF_Setting
+{
+    /// <summary>
+    /// Settings model for the E71-900T14S module. It stores its settings in an E70_Parameter, and
+    /// its channel text uses an 861 MHz base.
+    /// </summary>
+    public class E71_900T14S_typedef : Module
+    {
+        private E70_Parameter Param = new E70_Parameter();
+        
+        private string Freq_string_CN = "信道CH:0 - 31  对应频率:861MHz + CH*0.5MHz";
+        private string Freq_string_EN = "Channel:0 - 31  Frequency:861MHz + CH*0.5MHz";
+        private string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
+        private string ADDR_string_EN = "Address: 0 - 0xFFFF";
+
+        public E71_900T14S_typedef()
+        {
+            // Factory frame in the order used by Convert_from_Parameter_to_Bytes: header 0xC0,
+            // ADDH, ADDL, SPED, CHANLEN and OPTION.
+            Preset_Param = new Byte[] { 0xC0, 0x00, 0x00, 0x18, 0x4E, 0x1C };
+            
+            // The index is the air-rate field code, from 0 to 7. Codes 5 to 7 all read 168Kbps.
+            Air_Rate_enum = new String[] { "2.5Kbps", "5.0Kbps", "12Kbps", "28Kbps", "64Kbps", 
+                                          "168Kbps", "168Kbps", "168Kbps" };
+            PA_Level_enum = new String[] { "14dBm", "10dBm", "7dBm", "4dBm" };
+            WOR_enum = new String[] { "500MS", "1000MS", "1500MS", "2000MS", "2500MS", "3000MS", 
+                                     "3500MS", "4000MS" };
+
+            Name = "E70";
+            ID = 0x71;
+            Additional = 14;
+            CenterFreq = 10;
+            // The step is in kHz. 500 gives 0.5 MHz per channel in Get_Freq_Now.
+            Freq_step = 500;
+
+            Is_Reserved1_used = true;
+            Is_Reserved2_used = true;
+            Reserved1_lable_CN = "频率档位";
+            Reserved1_lable_EN = "Set Fre gear";
+            Reserved2_lable_CN = "包长设定";
+            Reserved2_lable_EN = "Set PLength";
+            // Indexed by CHANLEN.PACKAGE_length. The two language lists must keep the same length
+            // and order.
+            Reserved2_enum_CN = new String[] { "16 Bytes", "32 Bytes", "64 Bytes", "128 Bytes", 
+                                              "256 Bytes", "512 Bytes", "1K Bytes", "2K Bytes" };
+            Reserved2_enum_EN = new String[] { "16 Bytes", "32 Bytes", "64 Bytes", "128 Bytes", 
+                                              "256 Bytes", "512 Bytes", "1K Bytes", "2K Bytes" };
+        }
+
+        /// <summary>
+        /// Entries are read by fixed position, up to index 11, and index 10 is skipped. Only the
+        /// channel and the address are clamped. The other values are narrowed to byte as they are.
+        /// </summary>
+        public override void Write_Param(UInt32[] Param)
+        {
+            this.Param.SPED.UART_Baud = (byte)Param[0];
+            this.Param.SPED.Parity = (byte)Param[1];
+            // This writes the clamp back into the caller's array. Any value above 31 becomes 31.
+            if (Param[2] > 31) Param[2] = 31;
+            this.Param.CHANLEN.CHAN = (byte)Param[2];
+            if (Param[3] > 0xFFFF) Param[3] = 0xFFFF;
+            // High byte first. For example, 0xABCD gives ADDH 0xAB and ADDL 0xCD.
+            this.Param.ADDH = (byte)(Param[3] >> 8);
+            this.Param.ADDL = (byte)(Param[3] & 0xFF);
+            this.Param.SPED.Air_rate = (byte)Param[4];
+            this.Param.OPTION.PA_level = (byte)Param[5];
+            this.Param.OPTION.IO_mode = (byte)Param[6];
+            this.Param.OPTION.FEC_enable = (byte)Param[7];
+            this.Param.OPTION.Fixed_enable = (byte)Param[8];
+            this.Param.OPTION.WOR_timing = (byte)Param[9];
+            this.Param.CHANLEN.PACKAGE_length = (byte)Param[11];
+        }
+
+        public override Byte[] Convert_from_Parameter_to_Bytes()
+        {
+            // The field order here is the frame layout. Preset_Param and the parsing side depend
+            // on it.
+            Byte[] buffer = new Byte[6];
+            buffer[0] = 0xC0;
+            buffer[1] = Param.ADDH;
+            buffer[2] = Param.ADDL;
+            buffer[3] = Param.SPED.Get_value();
+            buffer[4] = Param.CHANLEN.Get_value();
+            buffer[5] = Param.OPTION.Get_value();
+            return buffer;
+        }
+
+        public override void Convert_from_Bytes_to_Parameter(Byte[] buffer)
+        {
+            Param.Convert_from_Bytes_to_Parameter(buffer);
+        }
+
+        public override string Get_Freq_String(string language)
+        {
+            // An unknown language code returns null, and callers must handle that.
+            if (language == "CN") return Freq_string_CN;
+            else if (language == "EN") return Freq_string_EN;
+            return null;
+        }
+
+        public override string Get_ADDR_String(string language)
+        {
+            if (language == "CN") return ADDR_string_CN;
+            else if (language == "EN") return ADDR_string_EN;
+            return null;
+        }
+
+        public override string Get_Param_Now()
+        {
+            // Bytes are in hex with no padding, so a zero byte prints as "0x0".
+            return "0x" + Convert.ToString(Param.ADDH, 16) + ", 0x" + Convert.ToString(Param.ADDL, 16) +
+                   ", 0x" + Convert.ToString(Param.SPED.Get_value(), 16) + ", 0x" +
+                   Convert.ToString(Param.CHANLEN.Get_value(), 16) + ", 0x" + 
+                   Convert.ToString(Param.OPTION.Get_value(), 16);
+        }
+
+        public override string Get_Freq_Now()
+        {
+            // With Freq_base 861 and channel 31, 31 × 500 / 1000 + 861 = 876.5, shown as
+            // "876.5MHz". The 1000.0 forces floating-point division.
+            double freq = Param.CHANLEN.CHAN * Freq_step / 1000.0 + Freq_base;
+            return freq.ToString("f1") + "MHz";
+        }
+
+        public override string Get_Param_String(Param_string Param, string language)
+        {
+            switch (Param)
+            {
+                case global::RF_Setting.Module.Param_string.Addr:
+                    // Rebuilds the 16-bit address in decimal. For example, ADDH 1 and ADDL 0 give
+                    // "256".
+                    return Convert.ToString(this.Param.ADDH << 8 | this.Param.ADDL, 10);
+                case global::RF_Setting.Module.Param_string.AirRate:
+                    // Stored codes index the tables directly. A code beyond a table's length
+                    // throws an index error.
+                    return Air_Rate_enum[this.Param.SPED.Air_rate];
+                case global::RF_Setting.Module.Param_string.Channel:
+                    return Convert.ToString(this.Param.CHANLEN.CHAN, 10);
+                case global::RF_Setting.Module.Param_string.FEC:
+                    if (language == "CN") return Convert.ToString(FEC_enum_CN[this.Param.OPTION.FEC_enable]);
+                    else if (language == "EN") return Convert.ToString(FEC_enum_EN[this.Param.OPTION.FEC_enable]);
+                    break;
+                case global::RF_Setting.Module.Param_string.IO:
+                    if (language == "CN") return Convert.ToString(IO_mode_enum_CN[this.Param.OPTION.IO_mode]);
+                    else if (language == "EN") return Convert.ToString(IO_mode_enum_EN[this.Param.OPTION.IO_mode]);
+                    break;
+                case global::RF_Setting.Module.Param_string.Mode:
+                    if (language == "CN") return Convert.ToString(Fixed_enum_CN[this.Param.OPTION.Fixed_enable]);
+                    else if (language == "EN") return Convert.ToString(Fixed_enum_EN[this.Param.OPTION.Fixed_enable]);
+                    break;
+                case global::RF_Setting.Module.Param_string.Parity:
+                    return Uart_Parity_enum[this.Param.SPED.Parity];
+                case global::RF_Setting.Module.Param_string.Power:
+                    return PA_Level_enum[this.Param.OPTION.PA_level];
+                case global::RF_Setting.Module.Param_string.UartRate:
+                    return Uart_Rate_enum[this.Param.SPED.UART_Baud];
+                case global::RF_Setting.Module.Param_string.WOR:
+                    return WOR_enum[this.Param.OPTION.WOR_timing];
+                case global::RF_Setting.Module.Param_string.Reserved1:
+                    // Maps the base frequency to a band label only on an exact match. Other bases
+                    // return null.
+                    if (Freq_base == 861.0) return "868";
+                    else if (Freq_base == 907.0) return "915";
+                    break;
+                case global::RF_Setting.Module.Param_string.Reserved2:
+                    if (language == "CN") return Reserved2_enum_CN[this.Param.CHANLEN.PACKAGE_length];
+                    else if (language == "EN") return Reserved2_enum_EN[this.Param.CHANLEN.PACKAGE_length];
+                    break;
+            }
+            return null;
+        }
+
+        public override string Get_Param_TXB(Param_string Param, string language)
+        {
+            switch (Param)
+            {
+                case global::RF_Setting.Module.Param_string.Addr:
+                    if (language == "CN") return "10进制";
+                    else if (language == "EN") return "Decimal Format";
+                    break;
+                case global::RF_Setting.Module.Param_string.AirRate:
+                    if (language == "CN") return "数据在空中传输的速率";
+                    else if (language == "EN") return "Data rate in the air";
+                    break;
+                case global::RF_Setting.Module.Param_string.Channel:
+                    if (language == "CN") return "不同信道对应不同频率,10进制";
+                    else if (language == "EN") return "Carrier Frequency,Decimal";
+                    break;
+                case global::RF_Setting.Module.Param_string.FEC:
+                    if (language == "CN") return "前向纠错算法";
+                    else if (language == "EN") return "Forward Error Correction";
+                    break;
+                case global::RF_Setting.Module.Param_string.IO:
+                    if (language == "CN")
+                    {
+                        // Only IO_mode 0 counts as open-drain. Every other value shows push-pull.
+                        if (this.Param.OPTION.IO_mode == 0x00) return "开漏,浮空";
+                        else return "推挽,上拉";
+                    }
+                    else if (language == "EN")
+                    {
+                        if (this.Param.OPTION.IO_mode == 0x00) return "OpenDrain,Floating";
+                        else return "PushPull,PullUp";
+                    }
+                    break;
+                case global::RF_Setting.Module.Param_string.Mode:
+                    if (language == "CN") return "透传或定点";
+                    else if (language == "EN") return "Open FixedMode or not";
+                    break;
+                case global::RF_Setting.Module.Param_string.Parity:
+                    if (language == "CN")
+                    {
+                        // Codes 0 and 3 both mean no parity. A code above 3 finds no match and
+                        // returns null.
+                        if (this.Param.SPED.Parity == 0x00 || this.Param.SPED.Parity == 0x03) return "无奇偶校验";
+                        else if (this.Param.SPED.Parity == 0x01) return "奇校验";
+                        else if (this.Param.SPED.Parity == 0x02) return "偶校验";
+                    }
+                    else if (language == "EN")
+                    {
+                        if (this.Param.SPED.Parity == 0x00 || this.Param.SPED.Parity == 0x03) return "None Parity";
+                        else if (this.Param.SPED.Parity == 0x01) return "Odd Parity";
+                        else if (this.Param.SPED.Parity == 0x02) return "Even Parity";
+                    }
+                    break;
+                case global::RF_Setting.Module.Param_string.Power:
+                    if (language == "CN") return "模块发射功率";
+                    else if (language == "EN") return "RF Output Power";
+                    break;
+                case global::RF_Setting.Module.Param_string.UartRate:
+                    if (language == "CN") return "串口波特率";
+                    else if (language == "EN") return "Uart BaudRate";
+                    break;
+                case global::RF_Setting.Module.Param_string.WOR:
+                    if (language == "CN") return "无线唤醒时间";
+                    else if (language == "EN") return "Work On Radio Timing";
+                    break;
+                case global::RF_Setting.Module.Param_string.Reserved2:
+                    if (language == "CN") return "设置连传发送包长度";
+                    else if (language == "EN") return "Set the length of sending data ";
+                    break;
+            }
+            return null;
+        }
+    }
+}
