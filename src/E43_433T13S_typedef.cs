@@ -1,4 +1,3 @@
-using RF_Setting.View;
 using System;
 
 namespace RF_Setting

@@ -1,6 +1,5 @@
 using System;
 
-using RF_Setting.View;
 
 namespace RF_Setting
 {

@@ -164,31 +164,31 @@ namespace RF_Setting
                 case Param_string.FEC:
                     {
                         if (language == "CN")
-                            return Convert.ToString(Module.FEC_enum_CN[this.Param.OPTION.FEC_enable]);
+                            return Convert.ToString(FEC_enum_CN[this.Param.OPTION.FEC_enable]);
                         else if (language == "EN")
-                            return Convert.ToString(Module.FEC_enum_EN[this.Param.OPTION.FEC_enable]);
+                            return Convert.ToString(FEC_enum_EN[this.Param.OPTION.FEC_enable]);
                         // An unknown language falls out of the switch and the method returns null.
                         break;
                     }
                 case Param_string.IO:
                     {
                         if (language == "CN")
-                            return Convert.ToString(Module.IO_mode_enum_CN[this.Param.OPTION.IO_mode]);
+                            return Convert.ToString(IO_mode_enum_CN[this.Param.OPTION.IO_mode]);
                         else if (language == "EN")
-                            return Convert.ToString(Module.IO_mode_enum_EN[this.Param.OPTION.IO_mode]);
+                            return Convert.ToString(IO_mode_enum_EN[this.Param.OPTION.IO_mode]);
                         break;
                     }
                 case Param_string.Mode:
                     {
                         if (language == "CN")
-                            return Convert.ToString(Module.Fixed_enum_CN[this.Param.OPTION.Fixed_enable]);
+                            return Convert.ToString(Fixed_enum_CN[this.Param.OPTION.Fixed_enable]);
                         else if (language == "EN")
-                            return Convert.ToString(Module.Fixed_enum_EN[this.Param.OPTION.Fixed_enable]);
+                            return Convert.ToString(Fixed_enum_EN[this.Param.OPTION.Fixed_enable]);
                         break;
                     }
                 case Param_string.Parity:
                     {
-                        return Module.Uart_Parity_enum[this.Param.SPED.Parity];
+                        return Uart_Parity_enum[this.Param.SPED.Parity];
                     }
                 case Param_string.Power:
                     {
@@ -196,7 +196,7 @@ namespace RF_Setting
                     }
                 case Param_string.UartRate:
                     {
-                        return Module.Uart_Rate_enum[this.Param.SPED.UART_Baud];
+                        return Uart_Rate_enum[this.Param.SPED.UART_Baud];
                     }
                 case Param_string.WOR:
                     {

@@ -4,11 +4,11 @@ namespace RF_Setting
 {
     /// <summary>
     /// Settings model for the E70-900T14S2 module. It keeps the user's choices in an
-    /// E70_900_Parameter and turns them into, or reads them from, the six-byte command frame.
+    /// E70_Parameter and turns them into, or reads them from, the six-byte command frame.
     /// </summary>
     public class E70_900T14S2_typedef : Module
     {
-        private E70_900_Parameter Param = new E70_900_Parameter();
+        private E70_Parameter Param = new E70_Parameter();
         
         private string Freq_string_CN = "信道CH:0 - 31  对应频率:907MHz + CH*0.5MHz";
         private string Freq_string_EN = "Channel:0 - 31  Frequency:907MHz + CH*0.5MHz";

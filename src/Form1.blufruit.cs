@@ -9,7 +9,11 @@ using static RF_Setting.Module;
 
 namespace RF_Setting
 {
-    public partial class Form1
+    public partial class Form1 : Form
     {
+        public Form1()
+        {
+            InitializeComponent();
+        }
     }
 }
