@@ -170,11 +170,9 @@ namespace RF_Setting
             switch(Param)
             {
                 case Param_string.Addr:
-                    // Address is shown in hex, though the Addr hint text says decimal. ADD0 *
-                    // 0x1000000 is computed as int, so an ADD0 of 0x80 or above gives a negative
-                    // int, and hex output of a negative int is its two's complement, so the digits
-                    // still match the bytes.
-                    return Convert.ToString(this.Param.ADD0*0x1000000+this.Param.ADD1*0x10000+this.Param.ADD2*0x100+this.Param.ADD3, 16);
+                    // Address is shown in decimal, as the Addr hint text says. ADD0 * 0x1000000 is
+                    // computed as uint, so an ADD0 of 0x80 or above stays positive.
+                    return Convert.ToString(this.Param.ADD0*0x1000000u+this.Param.ADD1*0x10000u+this.Param.ADD2*0x100u+this.Param.ADD3, 10);
                 case Param_string.AirRate:
                     // Lookups below index arrays directly; a field value past the array's end
                     // throws IndexOutOfRangeException.

@@ -26,10 +26,11 @@ namespace RF_Setting
             this.SPED.Air_rate = (byte)(buffer[5] & 0b00000011);
             this.CHAN = buffer[6];
             this.OPTION.Fixed_enable = (byte)((buffer[7] & 0b10000000) >> 7);
-            // In this layout WOR sits in bits 6-4 and IO in bit 3, unlike the E30 option byte.
+            // In this layout WOR sits in bits 6-4, FEC in bit 3 and IO in bit 2, as
+            // E41_OPTION_typedef packs them.
             this.OPTION.WOR_timing = (byte)((buffer[7] & 0b01110000) >> 4);
-            this.OPTION.IO_mode = (byte)((buffer[7] & 0b00001000) >> 3);
-            this.OPTION.FEC_enable = (byte)((buffer[7] & 0b00000100) >> 2);
+            this.OPTION.IO_mode = (byte)((buffer[7] & 0b00000100) >> 2);
+            this.OPTION.FEC_enable = (byte)((buffer[7] & 0b00001000) >> 3);
             this.OPTION.PA_level = (byte)(buffer[7] & 0b00000011);                  
         }
     }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO.Ports;
 using System.Threading;  // 导入多线程
 using System.Windows.Forms;
@@ -11,9 +13,218 @@ namespace RF_Setting
 {
     public partial class Form1 : Form
     {
+        /// <summary>
+        /// 所有型号的模块, 每个型号一个实例, 与 comboBox_module 的列表同序
+        /// </summary>
+        List<Module> module_list = new List<Module>();
+        Module module;
+        string language = "CN";
+        // 程序刷新控件时为 true, 此时控件的事件不写参数
+        bool updating = false;
+        // 参数行, 与 Write_Param 的下标同序: [10] Reserved1, [11] Reserved2
+        Param_string[] row_param = { Param_string.UartRate, Param_string.Parity, Param_string.Channel, Param_string.Addr,
+                                     Param_string.AirRate, Param_string.Power, Param_string.IO, Param_string.FEC,
+                                     Param_string.Mode, Param_string.WOR, Param_string.Reserved1, Param_string.Reserved2 };
+        Label[] row_label;
+        Label[] row_TXB;
+
         public Form1()
         {
             InitializeComponent();
+            row_label = new Label[] { label_UartRate, label_Parity, label_Channel, label_Addr, label_AirRate, label_Power,
+                                      label_IO, label_FEC, label_Mode, label_WOR, label_Reserved1, label_Reserved2 };
+            row_TXB = new Label[] { label_UartRate_TXB, label_Parity_TXB, label_Channel_TXB, label_Addr_TXB, label_AirRate_TXB, label_Power_TXB,
+                                    label_IO_TXB, label_FEC_TXB, label_Mode_TXB, label_WOR_TXB, label_Reserved1_TXB, label_Reserved2_TXB };
+            foreach (Type type in typeof(Module).Assembly.GetTypes())
+            {
+                if (type.IsSubclassOf(typeof(Module)))
+                    module_list.Add((Module)Activator.CreateInstance(type));
+            }
+            module_list.Sort((a, b) => string.CompareOrdinal(Module_Name(a), Module_Name(b)));
+            foreach (Module item in module_list)
+                comboBox_module.Items.Add(Module_Name(item));
+            comboBox_module.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// 列表中显示的型号名称: IDname, 为空时用类名去掉 "_typedef"
+        /// </summary>
+        static string Module_Name(Module item)
+        {
+            if (string.IsNullOrEmpty(item.IDname))
+                return item.GetType().Name.Replace("_typedef", "");
+            return item.IDname;
+        }
+
+        /// <summary>
+        /// 这三个型号的 Reserved1 是频率档位 868 / 915, 由 Freq_base 861 / 907 表示
+        /// </summary>
+        bool Is_Band_Module()
+        {
+            return module is E70_900T14S2_typedef || module is E71_900T14S_typedef || module is E71_900T30S_typedef;
+        }
+
+        /// <summary>
+        /// 第 i 行的输入控件
+        /// </summary>
+        Control Row_Control(int i)
+        {
+            switch (row_param[i])
+            {
+                case Param_string.UartRate: return comboBox_UartRate;
+                case Param_string.Parity: return comboBox_Parity;
+                case Param_string.Channel: return textBox_Channel;
+                case Param_string.Addr: return textBox_Addr;
+                case Param_string.AirRate: return comboBox_AirRate;
+                case Param_string.Power: return comboBox_Power;
+                case Param_string.IO: return comboBox_IO;
+                case Param_string.FEC: return comboBox_FEC;
+                case Param_string.Mode: return comboBox_Mode;
+                case Param_string.WOR: return comboBox_WOR;
+                case Param_string.Reserved1: return Is_Band_Module() ? (Control)comboBox_Reserved1 : textBox_Reserved1;
+                default: return comboBox_Reserved2;
+            }
+        }
+
+        /// <summary>
+        /// 列表行的选项, 随语言变化
+        /// </summary>
+        string[] Row_Items(Param_string param)
+        {
+            bool CN = language == "CN";
+            switch (param)
+            {
+                case Param_string.UartRate: return module.Uart_Rate_enum;
+                case Param_string.Parity: return module.Uart_Parity_enum;
+                case Param_string.AirRate: return module.Air_Rate_enum;
+                case Param_string.Power: return module.PA_Level_enum;
+                case Param_string.IO: return CN ? module.IO_mode_enum_CN : module.IO_mode_enum_EN;
+                case Param_string.FEC: return CN ? module.FEC_enum_CN : module.FEC_enum_EN;
+                case Param_string.Mode: return CN ? module.Fixed_enum_CN : module.Fixed_enum_EN;
+                case Param_string.WOR: return module.WOR_enum;
+                case Param_string.Reserved1: return CN ? module.Reserved1_enum_CN : module.Reserved1_enum_EN;
+                default: return CN ? module.Reserved2_enum_CN : module.Reserved2_enum_EN;
+            }
+        }
+
+        /// <summary>
+        /// 按当前型号和语言重画标签和列表, 再显示参数
+        /// </summary>
+        void Show_Module()
+        {
+            bool CN = language == "CN";
+            updating = true;
+            for (int i = 0; i < row_param.Length; i++)
+            {
+                ComboBox box = Row_Control(i) as ComboBox;
+                if (box != null)
+                {
+                    box.Items.Clear();
+                    box.Items.AddRange(Row_Items(row_param[i]));
+                }
+            }
+            updating = false;
+            label_Channel.Text = module.Get_Freq_String(language);
+            label_Addr.Text = module.Get_ADDR_String(language);
+            label_Reserved1.Text = CN ? module.Reserved1_lable_CN : module.Reserved1_lable_EN;
+            label_Reserved2.Text = CN ? module.Reserved2_lable_CN : module.Reserved2_lable_EN;
+            label_Reserved1.Visible = label_Reserved1_TXB.Visible = module.Is_Reserved1_used;
+            textBox_Reserved1.Visible = module.Is_Reserved1_used && !Is_Band_Module();
+            comboBox_Reserved1.Visible = module.Is_Reserved1_used && Is_Band_Module();
+            label_Reserved2.Visible = label_Reserved2_TXB.Visible = comboBox_Reserved2.Visible = module.Is_Reserved2_used;
+            Show_Param();
+        }
+
+        /// <summary>
+        /// 显示模块当前的参数值、提示、参数字节和频率
+        /// </summary>
+        void Show_Param()
+        {
+            updating = true;
+            for (int i = 0; i < row_param.Length; i++)
+            {
+                Control control = Row_Control(i);
+                string value = module.Get_Param_String(row_param[i], language);
+                ComboBox box = control as ComboBox;
+                if (box == null)
+                    control.Text = value;
+                else if (box.SelectedIndex < 0 || (string)box.SelectedItem != value)
+                    box.SelectedIndex = Array.IndexOf(Row_Items(row_param[i]), value);
+                control.Enabled = value != null || box == comboBox_Reserved1;
+                row_TXB[i].Text = module.Get_Param_TXB(row_param[i], language);
+            }
+            if (!Is_Band_Module())
+                comboBox_Reserved1.Enabled = false;
+            else
+                textBox_Reserved1.Enabled = false;
+            label_Param_Now.Text = module.Get_Param_Now();
+            label_Freq_Now.Text = module.Get_Freq_Now();
+            updating = false;
+        }
+
+        /// <summary>
+        /// 各行的值按 Write_Param 的顺序交给模块; 数字行不是10进制数时拒绝
+        /// </summary>
+        bool Write_Rows()
+        {
+            uint[] param = new uint[row_param.Length];
+            for (int i = 0; i < row_param.Length; i++)
+            {
+                Control control = Row_Control(i);
+                if (control is ComboBox)
+                    param[i] = (uint)Math.Max(0, ((ComboBox)control).SelectedIndex);
+                else if (control.Enabled && !uint.TryParse(control.Text, out param[i]))
+                {
+                    MessageBox.Show(language == "CN" ? "请输入10进制数字" : "Please enter a decimal number");
+                    Show_Param();
+                    return false;
+                }
+            }
+            module.Write_Param(param);
+            Show_Param();
+            return true;
+        }
+
+        private void Row_Changed(object sender, EventArgs e)
+        {
+            if (updating)
+                return;
+            if (sender == comboBox_Reserved1)
+                module.Freq_base = comboBox_Reserved1.SelectedIndex == 0 ? 861 : 907;
+            Write_Rows();
+        }
+
+        private void comboBox_module_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            module = module_list[comboBox_module.SelectedIndex];
+            Show_Module();
+        }
+
+        private void button_Preset_Click(object sender, EventArgs e)
+        {
+            module.Convert_from_Bytes_to_Parameter(module.Preset_Param);
+            Show_Param();
+        }
+
+        private void radioButton_Language_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!((RadioButton)sender).Checked)
+                return;
+            language = radioButton_CN.Checked ? "CN" : "EN";
+            bool CN = language == "CN";
+            label_Module.Text = CN ? "模块型号" : "Module";
+            label_UartRate.Text = CN ? "串口速率" : "UART Rate";
+            label_Parity.Text = CN ? "校验位" : "Parity";
+            label_AirRate.Text = CN ? "空中速率" : "Air Rate";
+            label_Power.Text = CN ? "发射功率" : "RF Power";
+            label_IO.Text = CN ? "IO驱动方式" : "IO Mode";
+            label_FEC.Text = CN ? "FEC开关" : "FEC";
+            label_Mode.Text = CN ? "传输方式" : "Fixed Mode";
+            label_WOR.Text = CN ? "WOR时间" : "WOR Timing";
+            label_Param_Now_Title.Text = CN ? "当前参数" : "Parameters";
+            label_Freq_Now_Title.Text = CN ? "当前频率" : "Frequency";
+            button_Preset.Text = CN ? "恢复默认" : "Preset";
+            Show_Module();
         }
     }
 }

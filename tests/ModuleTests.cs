@@ -46,5 +46,51 @@ namespace RF_Setting.Tests
             Assert.Equal(new[] { "打开", "开漏", "定点", "8O1", "115200bps" }, fields.Select(f => module.Get_Param_String(f, "CN")));
             Assert.Equal(new[] { "Enable", "OpenDrain", "Enable", "8O1", "115200bps" }, fields.Select(f => module.Get_Param_String(f, "EN")));
         }
+
+        [Fact]
+        public void E32TTL100_clamps_channel_and_address_in_the_callers_array()
+        {
+            var module = new E32TTL100_typedef();
+            uint[] rows = { 3, 2, 40, 0x12345, 4, 1, 1, 1, 1, 5, 0, 0 };
+            module.Write_Param(rows);
+            Assert.Equal(32u, rows[2]);
+            Assert.Equal(0xFFFFu, rows[3]);
+            Assert.Equal(new byte[] { 0xC0, 0xFF, 0xFF, 0x9C, 0x20, 0xED }, module.Convert_from_Parameter_to_Bytes());
+            Assert.Equal("442.0MHz", module.Get_Freq_Now());
+        }
+
+        [Fact]
+        public void E41HZSH100_packs_a_32_bit_address_into_its_8_byte_frame_and_reads_it_back()
+        {
+            var module = new E41HZSH100_typedef();
+            uint[] rows = { 3, 0, 100, 0x12345678, 1, 2, 0, 1, 1, 3, 0, 0 };
+            module.Write_Param(rows);
+            Assert.Equal(80u, rows[2]);
+            byte[] frame = module.Convert_from_Parameter_to_Bytes();
+            Assert.Equal(new byte[] { 0xC0, 0x12, 0x34, 0x56, 0x78, 0x19, 0x50, 0xBA }, frame);
+            Assert.Equal("305419896", module.Get_Param_String(Param_string.Addr, "EN"));
+
+            // FEC on with IO open drain, then the other way round: each survives a read and a write.
+            foreach (byte option in new byte[] { 0x08, 0x04 })
+            {
+                frame[7] = option;
+                var read = new E41HZSH100_typedef();
+                read.Convert_from_Bytes_to_Parameter(frame);
+                Assert.Equal(option == 0x08 ? "Enable" : "Disable", read.Get_Param_String(Param_string.FEC, "EN"));
+                Assert.Equal(option == 0x08 ? "OpenDrain" : "PushPull", read.Get_Param_String(Param_string.IO, "EN"));
+                Assert.Equal(frame, read.Convert_from_Parameter_to_Bytes());
+            }
+        }
+
+        [Fact]
+        public void E70_433MS14_puts_the_packet_length_above_the_channel()
+        {
+            var module = new E70_433MS14_typedef();
+            uint[] rows = { 3, 0, 50, 1, 0, 0, 0, 0, 0, 0, 0, 3 };
+            module.Write_Param(rows);
+            Assert.Equal(31u, rows[2]);
+            Assert.Equal((byte)(3 << 5 | 31), module.Convert_from_Parameter_to_Bytes()[4]);
+            Assert.Equal("128 Bytes", module.Get_Param_String(Param_string.Reserved2, "EN"));
+        }
     }
 }
