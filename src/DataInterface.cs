@@ -110,6 +110,10 @@ namespace RF_Setting
 
         public byte Data_to_read()
         {
+            // Mono never raises DataReceived, so there the bytes waiting in the port are taken
+            // into the FIFO here; on Windows the event does it.
+            if (Type.GetType("Mono.Runtime") != null && serial_handler.IsOpen && serial_handler.BytesToRead > 0)
+                serial_handler_DataReceived(serial_handler, null);
             // The FIFO reports at most 255 bytes, so the byte cast keeps the full count.
             return (byte)RX_fifo.FIFO_GetSize();
         }

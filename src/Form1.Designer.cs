@@ -29,6 +29,10 @@ namespace RF_Setting
         private void InitializeComponent()
         {
             this.pictureBox_logo = new System.Windows.Forms.PictureBox();
+            this.label_Port = new System.Windows.Forms.Label();
+            this.comboBox_Port = new System.Windows.Forms.ComboBox();
+            this.button_Open = new System.Windows.Forms.Button();
+            this.label_Port_State = new System.Windows.Forms.Label();
             this.label_Module = new System.Windows.Forms.Label();
             this.comboBox_module = new System.Windows.Forms.ComboBox();
             this.radioButton_CN = new System.Windows.Forms.RadioButton();
@@ -74,7 +78,12 @@ namespace RF_Setting
             this.label_Param_Now = new System.Windows.Forms.Label();
             this.label_Freq_Now_Title = new System.Windows.Forms.Label();
             this.label_Freq_Now = new System.Windows.Forms.Label();
+            this.label_Version_Title = new System.Windows.Forms.Label();
+            this.label_Version = new System.Windows.Forms.Label();
+            this.button_Read = new System.Windows.Forms.Button();
+            this.button_Write = new System.Windows.Forms.Button();
             this.button_Preset = new System.Windows.Forms.Button();
+            this.label_Write_State = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_logo)).BeginInit();
             this.SuspendLayout();
             // 
@@ -88,13 +97,49 @@ namespace RF_Setting
             this.pictureBox_logo.TabIndex = 0;
             this.pictureBox_logo.TabStop = false;
             // 
+            // label_Port
+            // 
+            this.label_Port.AutoSize = true;
+            this.label_Port.Location = new System.Drawing.Point(270, 18);
+            this.label_Port.Name = "label_Port";
+            this.label_Port.Size = new System.Drawing.Size(70, 12);
+            this.label_Port.TabIndex = 1;
+            this.label_Port.Text = "串口号";
+            // 
+            // comboBox_Port
+            // 
+            this.comboBox_Port.FormattingEnabled = true;
+            this.comboBox_Port.Location = new System.Drawing.Point(345, 14);
+            this.comboBox_Port.Name = "comboBox_Port";
+            this.comboBox_Port.Size = new System.Drawing.Size(200, 20);
+            this.comboBox_Port.TabIndex = 2;
+            // 
+            // button_Open
+            // 
+            this.button_Open.Location = new System.Drawing.Point(555, 12);
+            this.button_Open.Name = "button_Open";
+            this.button_Open.Size = new System.Drawing.Size(90, 24);
+            this.button_Open.TabIndex = 3;
+            this.button_Open.Text = "打开串口";
+            this.button_Open.UseVisualStyleBackColor = true;
+            this.button_Open.Click += new System.EventHandler(this.button_Open_Click);
+            // 
+            // label_Port_State
+            // 
+            this.label_Port_State.AutoSize = true;
+            this.label_Port_State.Location = new System.Drawing.Point(655, 18);
+            this.label_Port_State.Name = "label_Port_State";
+            this.label_Port_State.Size = new System.Drawing.Size(150, 12);
+            this.label_Port_State.TabIndex = 4;
+            this.label_Port_State.Text = "串口已关闭";
+            // 
             // label_Module
             // 
             this.label_Module.AutoSize = true;
             this.label_Module.Location = new System.Drawing.Point(270, 48);
             this.label_Module.Name = "label_Module";
             this.label_Module.Size = new System.Drawing.Size(70, 12);
-            this.label_Module.TabIndex = 1;
+            this.label_Module.TabIndex = 5;
             this.label_Module.Text = "模块型号";
             // 
             // comboBox_module
@@ -104,7 +149,7 @@ namespace RF_Setting
             this.comboBox_module.Location = new System.Drawing.Point(345, 44);
             this.comboBox_module.Name = "comboBox_module";
             this.comboBox_module.Size = new System.Drawing.Size(200, 20);
-            this.comboBox_module.TabIndex = 2;
+            this.comboBox_module.TabIndex = 6;
             this.comboBox_module.SelectedIndexChanged += new System.EventHandler(this.comboBox_module_SelectedIndexChanged);
             // 
             // radioButton_CN
@@ -114,7 +159,7 @@ namespace RF_Setting
             this.radioButton_CN.Location = new System.Drawing.Point(555, 46);
             this.radioButton_CN.Name = "radioButton_CN";
             this.radioButton_CN.Size = new System.Drawing.Size(50, 16);
-            this.radioButton_CN.TabIndex = 3;
+            this.radioButton_CN.TabIndex = 7;
             this.radioButton_CN.Text = "中文";
             this.radioButton_CN.UseVisualStyleBackColor = true;
             this.radioButton_CN.CheckedChanged += new System.EventHandler(this.radioButton_Language_CheckedChanged);
@@ -125,7 +170,7 @@ namespace RF_Setting
             this.radioButton_EN.Location = new System.Drawing.Point(615, 46);
             this.radioButton_EN.Name = "radioButton_EN";
             this.radioButton_EN.Size = new System.Drawing.Size(70, 16);
-            this.radioButton_EN.TabIndex = 4;
+            this.radioButton_EN.TabIndex = 8;
             this.radioButton_EN.Text = "English";
             this.radioButton_EN.UseVisualStyleBackColor = true;
             this.radioButton_EN.CheckedChanged += new System.EventHandler(this.radioButton_Language_CheckedChanged);
@@ -136,7 +181,7 @@ namespace RF_Setting
             this.label_UartRate.Location = new System.Drawing.Point(12, 88);
             this.label_UartRate.Name = "label_UartRate";
             this.label_UartRate.Size = new System.Drawing.Size(300, 12);
-            this.label_UartRate.TabIndex = 5;
+            this.label_UartRate.TabIndex = 9;
             this.label_UartRate.Text = "串口速率";
             // 
             // comboBox_UartRate
@@ -146,7 +191,7 @@ namespace RF_Setting
             this.comboBox_UartRate.Location = new System.Drawing.Point(320, 84);
             this.comboBox_UartRate.Name = "comboBox_UartRate";
             this.comboBox_UartRate.Size = new System.Drawing.Size(150, 20);
-            this.comboBox_UartRate.TabIndex = 6;
+            this.comboBox_UartRate.TabIndex = 10;
             this.comboBox_UartRate.SelectedIndexChanged += new System.EventHandler(this.Row_Changed);
             // 
             // label_UartRate_TXB
@@ -155,7 +200,7 @@ namespace RF_Setting
             this.label_UartRate_TXB.Location = new System.Drawing.Point(480, 88);
             this.label_UartRate_TXB.Name = "label_UartRate_TXB";
             this.label_UartRate_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_UartRate_TXB.TabIndex = 7;
+            this.label_UartRate_TXB.TabIndex = 11;
             // 
             // label_Parity
             // 
@@ -163,7 +208,7 @@ namespace RF_Setting
             this.label_Parity.Location = new System.Drawing.Point(12, 116);
             this.label_Parity.Name = "label_Parity";
             this.label_Parity.Size = new System.Drawing.Size(300, 12);
-            this.label_Parity.TabIndex = 8;
+            this.label_Parity.TabIndex = 12;
             this.label_Parity.Text = "校验位";
             // 
             // comboBox_Parity
@@ -173,7 +218,7 @@ namespace RF_Setting
             this.comboBox_Parity.Location = new System.Drawing.Point(320, 112);
             this.comboBox_Parity.Name = "comboBox_Parity";
             this.comboBox_Parity.Size = new System.Drawing.Size(150, 20);
-            this.comboBox_Parity.TabIndex = 9;
+            this.comboBox_Parity.TabIndex = 13;
             this.comboBox_Parity.SelectedIndexChanged += new System.EventHandler(this.Row_Changed);
             // 
             // label_Parity_TXB
@@ -182,7 +227,7 @@ namespace RF_Setting
             this.label_Parity_TXB.Location = new System.Drawing.Point(480, 116);
             this.label_Parity_TXB.Name = "label_Parity_TXB";
             this.label_Parity_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_Parity_TXB.TabIndex = 10;
+            this.label_Parity_TXB.TabIndex = 14;
             // 
             // label_Channel
             // 
@@ -190,14 +235,14 @@ namespace RF_Setting
             this.label_Channel.Location = new System.Drawing.Point(12, 144);
             this.label_Channel.Name = "label_Channel";
             this.label_Channel.Size = new System.Drawing.Size(300, 12);
-            this.label_Channel.TabIndex = 11;
+            this.label_Channel.TabIndex = 15;
             // 
             // textBox_Channel
             // 
             this.textBox_Channel.Location = new System.Drawing.Point(320, 140);
             this.textBox_Channel.Name = "textBox_Channel";
             this.textBox_Channel.Size = new System.Drawing.Size(150, 21);
-            this.textBox_Channel.TabIndex = 12;
+            this.textBox_Channel.TabIndex = 16;
             this.textBox_Channel.Leave += new System.EventHandler(this.Row_Changed);
             // 
             // label_Channel_TXB
@@ -206,7 +251,7 @@ namespace RF_Setting
             this.label_Channel_TXB.Location = new System.Drawing.Point(480, 144);
             this.label_Channel_TXB.Name = "label_Channel_TXB";
             this.label_Channel_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_Channel_TXB.TabIndex = 13;
+            this.label_Channel_TXB.TabIndex = 17;
             // 
             // label_Addr
             // 
@@ -214,14 +259,14 @@ namespace RF_Setting
             this.label_Addr.Location = new System.Drawing.Point(12, 172);
             this.label_Addr.Name = "label_Addr";
             this.label_Addr.Size = new System.Drawing.Size(300, 12);
-            this.label_Addr.TabIndex = 14;
+            this.label_Addr.TabIndex = 18;
             // 
             // textBox_Addr
             // 
             this.textBox_Addr.Location = new System.Drawing.Point(320, 168);
             this.textBox_Addr.Name = "textBox_Addr";
             this.textBox_Addr.Size = new System.Drawing.Size(150, 21);
-            this.textBox_Addr.TabIndex = 15;
+            this.textBox_Addr.TabIndex = 19;
             this.textBox_Addr.Leave += new System.EventHandler(this.Row_Changed);
             // 
             // label_Addr_TXB
@@ -230,7 +275,7 @@ namespace RF_Setting
             this.label_Addr_TXB.Location = new System.Drawing.Point(480, 172);
             this.label_Addr_TXB.Name = "label_Addr_TXB";
             this.label_Addr_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_Addr_TXB.TabIndex = 16;
+            this.label_Addr_TXB.TabIndex = 20;
             // 
             // label_AirRate
             // 
@@ -238,7 +283,7 @@ namespace RF_Setting
             this.label_AirRate.Location = new System.Drawing.Point(12, 200);
             this.label_AirRate.Name = "label_AirRate";
             this.label_AirRate.Size = new System.Drawing.Size(300, 12);
-            this.label_AirRate.TabIndex = 17;
+            this.label_AirRate.TabIndex = 21;
             this.label_AirRate.Text = "空中速率";
             // 
             // comboBox_AirRate
@@ -248,7 +293,7 @@ namespace RF_Setting
             this.comboBox_AirRate.Location = new System.Drawing.Point(320, 196);
             this.comboBox_AirRate.Name = "comboBox_AirRate";
             this.comboBox_AirRate.Size = new System.Drawing.Size(150, 20);
-            this.comboBox_AirRate.TabIndex = 18;
+            this.comboBox_AirRate.TabIndex = 22;
             this.comboBox_AirRate.SelectedIndexChanged += new System.EventHandler(this.Row_Changed);
             // 
             // label_AirRate_TXB
@@ -257,7 +302,7 @@ namespace RF_Setting
             this.label_AirRate_TXB.Location = new System.Drawing.Point(480, 200);
             this.label_AirRate_TXB.Name = "label_AirRate_TXB";
             this.label_AirRate_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_AirRate_TXB.TabIndex = 19;
+            this.label_AirRate_TXB.TabIndex = 23;
             // 
             // label_Power
             // 
@@ -265,7 +310,7 @@ namespace RF_Setting
             this.label_Power.Location = new System.Drawing.Point(12, 228);
             this.label_Power.Name = "label_Power";
             this.label_Power.Size = new System.Drawing.Size(300, 12);
-            this.label_Power.TabIndex = 20;
+            this.label_Power.TabIndex = 24;
             this.label_Power.Text = "发射功率";
             // 
             // comboBox_Power
@@ -275,7 +320,7 @@ namespace RF_Setting
             this.comboBox_Power.Location = new System.Drawing.Point(320, 224);
             this.comboBox_Power.Name = "comboBox_Power";
             this.comboBox_Power.Size = new System.Drawing.Size(150, 20);
-            this.comboBox_Power.TabIndex = 21;
+            this.comboBox_Power.TabIndex = 25;
             this.comboBox_Power.SelectedIndexChanged += new System.EventHandler(this.Row_Changed);
             // 
             // label_Power_TXB
@@ -284,7 +329,7 @@ namespace RF_Setting
             this.label_Power_TXB.Location = new System.Drawing.Point(480, 228);
             this.label_Power_TXB.Name = "label_Power_TXB";
             this.label_Power_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_Power_TXB.TabIndex = 22;
+            this.label_Power_TXB.TabIndex = 26;
             // 
             // label_IO
             // 
@@ -292,7 +337,7 @@ namespace RF_Setting
             this.label_IO.Location = new System.Drawing.Point(12, 256);
             this.label_IO.Name = "label_IO";
             this.label_IO.Size = new System.Drawing.Size(300, 12);
-            this.label_IO.TabIndex = 23;
+            this.label_IO.TabIndex = 27;
             this.label_IO.Text = "IO驱动方式";
             // 
             // comboBox_IO
@@ -302,7 +347,7 @@ namespace RF_Setting
             this.comboBox_IO.Location = new System.Drawing.Point(320, 252);
             this.comboBox_IO.Name = "comboBox_IO";
             this.comboBox_IO.Size = new System.Drawing.Size(150, 20);
-            this.comboBox_IO.TabIndex = 24;
+            this.comboBox_IO.TabIndex = 28;
             this.comboBox_IO.SelectedIndexChanged += new System.EventHandler(this.Row_Changed);
             // 
             // label_IO_TXB
@@ -311,7 +356,7 @@ namespace RF_Setting
             this.label_IO_TXB.Location = new System.Drawing.Point(480, 256);
             this.label_IO_TXB.Name = "label_IO_TXB";
             this.label_IO_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_IO_TXB.TabIndex = 25;
+            this.label_IO_TXB.TabIndex = 29;
             // 
             // label_FEC
             // 
@@ -319,7 +364,7 @@ namespace RF_Setting
             this.label_FEC.Location = new System.Drawing.Point(12, 284);
             this.label_FEC.Name = "label_FEC";
             this.label_FEC.Size = new System.Drawing.Size(300, 12);
-            this.label_FEC.TabIndex = 26;
+            this.label_FEC.TabIndex = 30;
             this.label_FEC.Text = "FEC开关";
             // 
             // comboBox_FEC
@@ -329,7 +374,7 @@ namespace RF_Setting
             this.comboBox_FEC.Location = new System.Drawing.Point(320, 280);
             this.comboBox_FEC.Name = "comboBox_FEC";
             this.comboBox_FEC.Size = new System.Drawing.Size(150, 20);
-            this.comboBox_FEC.TabIndex = 27;
+            this.comboBox_FEC.TabIndex = 31;
             this.comboBox_FEC.SelectedIndexChanged += new System.EventHandler(this.Row_Changed);
             // 
             // label_FEC_TXB
@@ -338,7 +383,7 @@ namespace RF_Setting
             this.label_FEC_TXB.Location = new System.Drawing.Point(480, 284);
             this.label_FEC_TXB.Name = "label_FEC_TXB";
             this.label_FEC_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_FEC_TXB.TabIndex = 28;
+            this.label_FEC_TXB.TabIndex = 32;
             // 
             // label_Mode
             // 
@@ -346,7 +391,7 @@ namespace RF_Setting
             this.label_Mode.Location = new System.Drawing.Point(12, 312);
             this.label_Mode.Name = "label_Mode";
             this.label_Mode.Size = new System.Drawing.Size(300, 12);
-            this.label_Mode.TabIndex = 29;
+            this.label_Mode.TabIndex = 33;
             this.label_Mode.Text = "传输方式";
             // 
             // comboBox_Mode
@@ -356,7 +401,7 @@ namespace RF_Setting
             this.comboBox_Mode.Location = new System.Drawing.Point(320, 308);
             this.comboBox_Mode.Name = "comboBox_Mode";
             this.comboBox_Mode.Size = new System.Drawing.Size(150, 20);
-            this.comboBox_Mode.TabIndex = 30;
+            this.comboBox_Mode.TabIndex = 34;
             this.comboBox_Mode.SelectedIndexChanged += new System.EventHandler(this.Row_Changed);
             // 
             // label_Mode_TXB
@@ -365,7 +410,7 @@ namespace RF_Setting
             this.label_Mode_TXB.Location = new System.Drawing.Point(480, 312);
             this.label_Mode_TXB.Name = "label_Mode_TXB";
             this.label_Mode_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_Mode_TXB.TabIndex = 31;
+            this.label_Mode_TXB.TabIndex = 35;
             // 
             // label_WOR
             // 
@@ -373,7 +418,7 @@ namespace RF_Setting
             this.label_WOR.Location = new System.Drawing.Point(12, 340);
             this.label_WOR.Name = "label_WOR";
             this.label_WOR.Size = new System.Drawing.Size(300, 12);
-            this.label_WOR.TabIndex = 32;
+            this.label_WOR.TabIndex = 36;
             this.label_WOR.Text = "WOR时间";
             // 
             // comboBox_WOR
@@ -383,7 +428,7 @@ namespace RF_Setting
             this.comboBox_WOR.Location = new System.Drawing.Point(320, 336);
             this.comboBox_WOR.Name = "comboBox_WOR";
             this.comboBox_WOR.Size = new System.Drawing.Size(150, 20);
-            this.comboBox_WOR.TabIndex = 33;
+            this.comboBox_WOR.TabIndex = 37;
             this.comboBox_WOR.SelectedIndexChanged += new System.EventHandler(this.Row_Changed);
             // 
             // label_WOR_TXB
@@ -392,7 +437,7 @@ namespace RF_Setting
             this.label_WOR_TXB.Location = new System.Drawing.Point(480, 340);
             this.label_WOR_TXB.Name = "label_WOR_TXB";
             this.label_WOR_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_WOR_TXB.TabIndex = 34;
+            this.label_WOR_TXB.TabIndex = 38;
             // 
             // label_Reserved1
             // 
@@ -400,14 +445,14 @@ namespace RF_Setting
             this.label_Reserved1.Location = new System.Drawing.Point(12, 368);
             this.label_Reserved1.Name = "label_Reserved1";
             this.label_Reserved1.Size = new System.Drawing.Size(300, 12);
-            this.label_Reserved1.TabIndex = 35;
+            this.label_Reserved1.TabIndex = 39;
             // 
             // textBox_Reserved1
             // 
             this.textBox_Reserved1.Location = new System.Drawing.Point(320, 364);
             this.textBox_Reserved1.Name = "textBox_Reserved1";
             this.textBox_Reserved1.Size = new System.Drawing.Size(150, 21);
-            this.textBox_Reserved1.TabIndex = 36;
+            this.textBox_Reserved1.TabIndex = 40;
             this.textBox_Reserved1.Leave += new System.EventHandler(this.Row_Changed);
             // 
             // comboBox_Reserved1
@@ -417,7 +462,7 @@ namespace RF_Setting
             this.comboBox_Reserved1.Location = new System.Drawing.Point(320, 364);
             this.comboBox_Reserved1.Name = "comboBox_Reserved1";
             this.comboBox_Reserved1.Size = new System.Drawing.Size(150, 20);
-            this.comboBox_Reserved1.TabIndex = 37;
+            this.comboBox_Reserved1.TabIndex = 41;
             this.comboBox_Reserved1.SelectedIndexChanged += new System.EventHandler(this.Row_Changed);
             // 
             // label_Reserved1_TXB
@@ -426,7 +471,7 @@ namespace RF_Setting
             this.label_Reserved1_TXB.Location = new System.Drawing.Point(480, 368);
             this.label_Reserved1_TXB.Name = "label_Reserved1_TXB";
             this.label_Reserved1_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_Reserved1_TXB.TabIndex = 38;
+            this.label_Reserved1_TXB.TabIndex = 42;
             // 
             // label_Reserved2
             // 
@@ -434,7 +479,7 @@ namespace RF_Setting
             this.label_Reserved2.Location = new System.Drawing.Point(12, 396);
             this.label_Reserved2.Name = "label_Reserved2";
             this.label_Reserved2.Size = new System.Drawing.Size(300, 12);
-            this.label_Reserved2.TabIndex = 39;
+            this.label_Reserved2.TabIndex = 43;
             // 
             // comboBox_Reserved2
             // 
@@ -443,7 +488,7 @@ namespace RF_Setting
             this.comboBox_Reserved2.Location = new System.Drawing.Point(320, 392);
             this.comboBox_Reserved2.Name = "comboBox_Reserved2";
             this.comboBox_Reserved2.Size = new System.Drawing.Size(150, 20);
-            this.comboBox_Reserved2.TabIndex = 40;
+            this.comboBox_Reserved2.TabIndex = 44;
             this.comboBox_Reserved2.SelectedIndexChanged += new System.EventHandler(this.Row_Changed);
             // 
             // label_Reserved2_TXB
@@ -452,7 +497,7 @@ namespace RF_Setting
             this.label_Reserved2_TXB.Location = new System.Drawing.Point(480, 396);
             this.label_Reserved2_TXB.Name = "label_Reserved2_TXB";
             this.label_Reserved2_TXB.Size = new System.Drawing.Size(360, 12);
-            this.label_Reserved2_TXB.TabIndex = 41;
+            this.label_Reserved2_TXB.TabIndex = 45;
             // 
             // label_Param_Now_Title
             // 
@@ -460,7 +505,7 @@ namespace RF_Setting
             this.label_Param_Now_Title.Location = new System.Drawing.Point(12, 424);
             this.label_Param_Now_Title.Name = "label_Param_Now_Title";
             this.label_Param_Now_Title.Size = new System.Drawing.Size(80, 12);
-            this.label_Param_Now_Title.TabIndex = 42;
+            this.label_Param_Now_Title.TabIndex = 46;
             this.label_Param_Now_Title.Text = "当前参数";
             // 
             // label_Param_Now
@@ -469,7 +514,7 @@ namespace RF_Setting
             this.label_Param_Now.Location = new System.Drawing.Point(100, 424);
             this.label_Param_Now.Name = "label_Param_Now";
             this.label_Param_Now.Size = new System.Drawing.Size(300, 12);
-            this.label_Param_Now.TabIndex = 43;
+            this.label_Param_Now.TabIndex = 47;
             // 
             // label_Freq_Now_Title
             // 
@@ -477,7 +522,7 @@ namespace RF_Setting
             this.label_Freq_Now_Title.Location = new System.Drawing.Point(420, 424);
             this.label_Freq_Now_Title.Name = "label_Freq_Now_Title";
             this.label_Freq_Now_Title.Size = new System.Drawing.Size(80, 12);
-            this.label_Freq_Now_Title.TabIndex = 44;
+            this.label_Freq_Now_Title.TabIndex = 48;
             this.label_Freq_Now_Title.Text = "当前频率";
             // 
             // label_Freq_Now
@@ -486,24 +531,74 @@ namespace RF_Setting
             this.label_Freq_Now.Location = new System.Drawing.Point(510, 424);
             this.label_Freq_Now.Name = "label_Freq_Now";
             this.label_Freq_Now.Size = new System.Drawing.Size(200, 12);
-            this.label_Freq_Now.TabIndex = 45;
+            this.label_Freq_Now.TabIndex = 49;
+            // 
+            // label_Version_Title
+            // 
+            this.label_Version_Title.AutoSize = true;
+            this.label_Version_Title.Location = new System.Drawing.Point(12, 452);
+            this.label_Version_Title.Name = "label_Version_Title";
+            this.label_Version_Title.Size = new System.Drawing.Size(80, 12);
+            this.label_Version_Title.TabIndex = 50;
+            this.label_Version_Title.Text = "版本号";
+            // 
+            // label_Version
+            // 
+            this.label_Version.AutoSize = true;
+            this.label_Version.Location = new System.Drawing.Point(100, 452);
+            this.label_Version.Name = "label_Version";
+            this.label_Version.Size = new System.Drawing.Size(300, 12);
+            this.label_Version.TabIndex = 51;
+            // 
+            // button_Read
+            // 
+            this.button_Read.Location = new System.Drawing.Point(12, 476);
+            this.button_Read.Name = "button_Read";
+            this.button_Read.Size = new System.Drawing.Size(90, 24);
+            this.button_Read.TabIndex = 52;
+            this.button_Read.Text = "读取参数";
+            this.button_Read.UseVisualStyleBackColor = true;
+            this.button_Read.Click += new System.EventHandler(this.button_Read_Click);
+            // 
+            // button_Write
+            // 
+            this.button_Write.Location = new System.Drawing.Point(112, 476);
+            this.button_Write.Name = "button_Write";
+            this.button_Write.Size = new System.Drawing.Size(90, 24);
+            this.button_Write.TabIndex = 53;
+            this.button_Write.Text = "写入参数";
+            this.button_Write.UseVisualStyleBackColor = true;
+            this.button_Write.Click += new System.EventHandler(this.button_Write_Click);
             // 
             // button_Preset
             // 
             this.button_Preset.Location = new System.Drawing.Point(212, 476);
             this.button_Preset.Name = "button_Preset";
             this.button_Preset.Size = new System.Drawing.Size(90, 24);
-            this.button_Preset.TabIndex = 46;
+            this.button_Preset.TabIndex = 54;
             this.button_Preset.Text = "恢复默认";
             this.button_Preset.UseVisualStyleBackColor = true;
             this.button_Preset.Click += new System.EventHandler(this.button_Preset_Click);
+            // 
+            // label_Write_State
+            // 
+            this.label_Write_State.AutoSize = true;
+            this.label_Write_State.Location = new System.Drawing.Point(312, 482);
+            this.label_Write_State.Name = "label_Write_State";
+            this.label_Write_State.Size = new System.Drawing.Size(300, 12);
+            this.label_Write_State.TabIndex = 55;
             // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(860, 448);
+            this.ClientSize = new System.Drawing.Size(860, 512);
+            this.Controls.Add(this.label_Write_State);
             this.Controls.Add(this.button_Preset);
+            this.Controls.Add(this.button_Write);
+            this.Controls.Add(this.button_Read);
+            this.Controls.Add(this.label_Version);
+            this.Controls.Add(this.label_Version_Title);
             this.Controls.Add(this.label_Freq_Now);
             this.Controls.Add(this.label_Freq_Now_Title);
             this.Controls.Add(this.label_Param_Now);
@@ -549,6 +644,10 @@ namespace RF_Setting
             this.Controls.Add(this.radioButton_CN);
             this.Controls.Add(this.comboBox_module);
             this.Controls.Add(this.label_Module);
+            this.Controls.Add(this.label_Port_State);
+            this.Controls.Add(this.button_Open);
+            this.Controls.Add(this.comboBox_Port);
+            this.Controls.Add(this.label_Port);
             this.Controls.Add(this.pictureBox_logo);
             this.Icon = global::RF_Setting.Properties.Resources.favicon;
             this.Name = "Form1";
@@ -562,6 +661,10 @@ namespace RF_Setting
         #endregion
 
         private System.Windows.Forms.PictureBox pictureBox_logo;
+        private System.Windows.Forms.Label label_Port;
+        private System.Windows.Forms.ComboBox comboBox_Port;
+        private System.Windows.Forms.Button button_Open;
+        private System.Windows.Forms.Label label_Port_State;
         private System.Windows.Forms.Label label_Module;
         private System.Windows.Forms.ComboBox comboBox_module;
         private System.Windows.Forms.RadioButton radioButton_CN;
@@ -607,6 +710,11 @@ namespace RF_Setting
         private System.Windows.Forms.Label label_Param_Now;
         private System.Windows.Forms.Label label_Freq_Now_Title;
         private System.Windows.Forms.Label label_Freq_Now;
+        private System.Windows.Forms.Label label_Version_Title;
+        private System.Windows.Forms.Label label_Version;
+        private System.Windows.Forms.Button button_Read;
+        private System.Windows.Forms.Button button_Write;
         private System.Windows.Forms.Button button_Preset;
+        private System.Windows.Forms.Label label_Write_State;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO.Ports;
 using System.Threading;  // 导入多线程
 using System.Windows.Forms;
@@ -27,6 +28,7 @@ namespace RF_Setting
                                      Param_string.Mode, Param_string.WOR, Param_string.Reserved1, Param_string.Reserved2 };
         Label[] row_label;
         Label[] row_TXB;
+        DataInterface data_interface = new DataInterface();
 
         public Form1()
         {
@@ -44,6 +46,9 @@ namespace RF_Setting
             foreach (Module item in module_list)
                 comboBox_module.Items.Add(Module_Name(item));
             comboBox_module.SelectedIndex = 0;
+            comboBox_Port.Items.AddRange(SerialPort.GetPortNames());
+            if (comboBox_Port.Items.Count > 0)
+                comboBox_Port.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -206,6 +211,95 @@ namespace RF_Setting
             Show_Param();
         }
 
+        /// <summary>
+        /// 串口状态: 按钮和状态标签
+        /// </summary>
+        void Show_Port_State()
+        {
+            bool CN = language == "CN";
+            if (data_interface.IsOpen())
+            {
+                button_Open.Text = CN ? "关闭串口" : "Close";
+                label_Port_State.Text = CN ? "串口已打开" : "Port open";
+            }
+            else
+            {
+                button_Open.Text = CN ? "打开串口" : "Open";
+                label_Port_State.Text = CN ? "串口已关闭" : "Port closed";
+            }
+        }
+
+        /// <summary>
+        /// 串口未打开时提示, 不发送
+        /// </summary>
+        bool Check_Port()
+        {
+            if (data_interface.IsOpen())
+                return true;
+            MessageBox.Show(language == "CN" ? "请先打开串口" : "Please open the port first");
+            return false;
+        }
+
+        /// <summary>
+        /// 发送命令并等待 length 个字节的回复; 回复长度一致时返回 true
+        /// </summary>
+        bool Command(byte[] command, byte[] reply, byte length)
+        {
+            data_interface.Discard_data();
+            data_interface.Write_data(command, (byte)command.Length);
+            return data_interface.Wait_timeout(length) && data_interface.Read_data(ref reply, length) == 2;
+        }
+
+        private void button_Open_Click(object sender, EventArgs e)
+        {
+            if (data_interface.IsOpen())
+                data_interface.Close();
+            else
+                data_interface.Open(comboBox_Port.Text);
+            Show_Port_State();
+        }
+
+        private void button_Read_Click(object sender, EventArgs e)
+        {
+            if (!Check_Port())
+                return;
+            byte[] reply = new byte[256];
+            // 版本号: C3 ID Version Additional; 型号不符时选列表中第一个相符的型号
+            if (Command(new byte[] { 0xC3, 0xC3, 0xC3 }, reply, 4) && reply[0] == 0xC3)
+            {
+                if (module.ID != reply[1] || module.Additional != reply[3])
+                {
+                    int index = module_list.FindIndex(item => item.ID == reply[1] && item.Additional == reply[3]);
+                    if (index >= 0)
+                        comboBox_module.SelectedIndex = index;
+                }
+                module.Version = reply[2];
+                module.SoftVersion = "0x" + Convert.ToString(reply[2], 16);
+                label_Version.Text = module.SoftVersion;
+            }
+            byte length = (byte)module.Preset_Param.Length;
+            if (Command(new byte[] { 0xC1, 0xC1, 0xC1 }, reply, length) && reply[0] == 0xC0)
+            {
+                module.Convert_from_Bytes_to_Parameter(reply);
+                Show_Param();
+            }
+            else
+                MessageBox.Show(language == "CN" ? "读取参数失败" : "Reading the parameters failed");
+        }
+
+        private void button_Write_Click(object sender, EventArgs e)
+        {
+            if (!Check_Port() || !Write_Rows())
+                return;
+            byte[] frame = module.Convert_from_Parameter_to_Bytes();
+            byte[] reply = new byte[256];
+            bool CN = language == "CN";
+            if (Command(frame, reply, (byte)frame.Length) && reply.Take(frame.Length).SequenceEqual(frame))
+                label_Write_State.Text = CN ? "写入成功" : "Write succeeded";
+            else
+                label_Write_State.Text = CN ? "写入失败" : "Write failed";
+        }
+
         private void radioButton_Language_CheckedChanged(object sender, EventArgs e)
         {
             if (!((RadioButton)sender).Checked)
@@ -224,6 +318,11 @@ namespace RF_Setting
             label_Param_Now_Title.Text = CN ? "当前参数" : "Parameters";
             label_Freq_Now_Title.Text = CN ? "当前频率" : "Frequency";
             button_Preset.Text = CN ? "恢复默认" : "Preset";
+            label_Port.Text = CN ? "串口号" : "Port";
+            label_Version_Title.Text = CN ? "版本号" : "Version";
+            button_Read.Text = CN ? "读取参数" : "Read";
+            button_Write.Text = CN ? "写入参数" : "Write";
+            Show_Port_State();
             Show_Module();
         }
     }
