@@ -84,6 +84,13 @@ namespace RF_Setting
             this.button_Write = new System.Windows.Forms.Button();
             this.button_Preset = new System.Windows.Forms.Button();
             this.label_Write_State = new System.Windows.Forms.Label();
+            this.label_File = new System.Windows.Forms.Label();
+            this.textBox_File = new System.Windows.Forms.TextBox();
+            this.button_File = new System.Windows.Forms.Button();
+            this.comboBox_YModem = new System.Windows.Forms.ComboBox();
+            this.button_Upgrade = new System.Windows.Forms.Button();
+            this.progressBar_Upgrade = new System.Windows.Forms.ProgressBar();
+            this.label_Upgrade_State = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_logo)).BeginInit();
             this.SuspendLayout();
             // 
@@ -588,11 +595,81 @@ namespace RF_Setting
             this.label_Write_State.Size = new System.Drawing.Size(300, 12);
             this.label_Write_State.TabIndex = 55;
             // 
+            // label_File
+            // 
+            this.label_File.AutoSize = true;
+            this.label_File.Location = new System.Drawing.Point(12, 524);
+            this.label_File.Name = "label_File";
+            this.label_File.Size = new System.Drawing.Size(80, 12);
+            this.label_File.TabIndex = 56;
+            this.label_File.Text = "固件文件";
+            // 
+            // textBox_File
+            // 
+            this.textBox_File.Location = new System.Drawing.Point(100, 520);
+            this.textBox_File.Name = "textBox_File";
+            this.textBox_File.Size = new System.Drawing.Size(400, 21);
+            this.textBox_File.TabIndex = 57;
+            // 
+            // button_File
+            // 
+            this.button_File.Location = new System.Drawing.Point(510, 518);
+            this.button_File.Name = "button_File";
+            this.button_File.Size = new System.Drawing.Size(80, 24);
+            this.button_File.TabIndex = 58;
+            this.button_File.Text = "选择文件";
+            this.button_File.UseVisualStyleBackColor = true;
+            this.button_File.Click += new System.EventHandler(this.button_File_Click);
+            // 
+            // comboBox_YModem
+            // 
+            this.comboBox_YModem.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox_YModem.FormattingEnabled = true;
+            this.comboBox_YModem.Items.AddRange(new object[] {
+            "YModem",
+            "YModem-1K"});
+            this.comboBox_YModem.Location = new System.Drawing.Point(600, 520);
+            this.comboBox_YModem.Name = "comboBox_YModem";
+            this.comboBox_YModem.Size = new System.Drawing.Size(100, 20);
+            this.comboBox_YModem.TabIndex = 59;
+            // 
+            // button_Upgrade
+            // 
+            this.button_Upgrade.Location = new System.Drawing.Point(710, 518);
+            this.button_Upgrade.Name = "button_Upgrade";
+            this.button_Upgrade.Size = new System.Drawing.Size(90, 24);
+            this.button_Upgrade.TabIndex = 60;
+            this.button_Upgrade.Text = "固件升级";
+            this.button_Upgrade.UseVisualStyleBackColor = true;
+            this.button_Upgrade.Click += new System.EventHandler(this.button_Upgrade_Click);
+            // 
+            // progressBar_Upgrade
+            // 
+            this.progressBar_Upgrade.Location = new System.Drawing.Point(12, 552);
+            this.progressBar_Upgrade.Name = "progressBar_Upgrade";
+            this.progressBar_Upgrade.Size = new System.Drawing.Size(490, 20);
+            this.progressBar_Upgrade.TabIndex = 61;
+            // 
+            // label_Upgrade_State
+            // 
+            this.label_Upgrade_State.AutoSize = true;
+            this.label_Upgrade_State.Location = new System.Drawing.Point(510, 556);
+            this.label_Upgrade_State.Name = "label_Upgrade_State";
+            this.label_Upgrade_State.Size = new System.Drawing.Size(300, 12);
+            this.label_Upgrade_State.TabIndex = 62;
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(860, 512);
+            this.ClientSize = new System.Drawing.Size(860, 590);
+            this.Controls.Add(this.label_Upgrade_State);
+            this.Controls.Add(this.progressBar_Upgrade);
+            this.Controls.Add(this.button_Upgrade);
+            this.Controls.Add(this.comboBox_YModem);
+            this.Controls.Add(this.button_File);
+            this.Controls.Add(this.textBox_File);
+            this.Controls.Add(this.label_File);
             this.Controls.Add(this.label_Write_State);
             this.Controls.Add(this.button_Preset);
             this.Controls.Add(this.button_Write);
@@ -716,5 +793,12 @@ namespace RF_Setting
         private System.Windows.Forms.Button button_Write;
         private System.Windows.Forms.Button button_Preset;
         private System.Windows.Forms.Label label_Write_State;
+        private System.Windows.Forms.Label label_File;
+        private System.Windows.Forms.TextBox textBox_File;
+        private System.Windows.Forms.Button button_File;
+        private System.Windows.Forms.ComboBox comboBox_YModem;
+        private System.Windows.Forms.Button button_Upgrade;
+        private System.Windows.Forms.ProgressBar progressBar_Upgrade;
+        private System.Windows.Forms.Label label_Upgrade_State;
     }
 }

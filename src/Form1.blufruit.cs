@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.IO;
 using System.IO.Ports;
+using System.Text;
 using System.Threading;  // 导入多线程
 using System.Windows.Forms;
 using static System.Net.Mime.MediaTypeNames;
@@ -49,6 +51,7 @@ namespace RF_Setting
             comboBox_Port.Items.AddRange(SerialPort.GetPortNames());
             if (comboBox_Port.Items.Count > 0)
                 comboBox_Port.SelectedIndex = 0;
+            comboBox_YModem.SelectedIndex = (int)YModemType.YModem;
         }
 
         /// <summary>
@@ -300,6 +303,139 @@ namespace RF_Setting
                 label_Write_State.Text = CN ? "写入失败" : "Write failed";
         }
 
+        private void button_File_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            if (dialog.ShowDialog() == DialogResult.OK)
+                textBox_File.Text = dialog.FileName;
+        }
+
+        private void button_Upgrade_Click(object sender, EventArgs e)
+        {
+            bool CN = language == "CN";
+            if (!File.Exists(textBox_File.Text))
+            {
+                MessageBox.Show(CN ? "请选择固件文件" : "Please choose a firmware file");
+                return;
+            }
+            if (!Check_Port())
+                return;
+            if (YModem_Send(textBox_File.Text, (YModemType)comboBox_YModem.SelectedIndex))
+                label_Upgrade_State.Text = CN ? "升级成功" : "Upgrade succeeded";
+            else
+                label_Upgrade_State.Text = CN ? "升级失败" : "Upgrade failed";
+        }
+
+        const byte SOH = 0x01;
+        const byte STX = 0x02;
+        const byte EOT = 0x04;
+        const byte ACK = 0x06;
+        const byte NAK = 0x15;
+        const byte YModem_C = 0x43;
+        // 一个数据块 NAK 后重发的次数上限, 也是等待 C 和 EOT 的 ACK 的次数上限
+        const int YModem_Tries = 10;
+        Queue<byte> YModem_Replies = new Queue<byte>();
+
+        /// <summary>
+        /// 等待接收端的回复, 跳过 expected 以外的字节; 等待约 YModem_Tries 个 Wait_timeout 无结果时返回 0
+        /// </summary>
+        byte YModem_Wait(params byte[] expected)
+        {
+            for (int i = 0; i < YModem_Tries; i++)
+            {
+                if (YModem_Replies.Count == 0)
+                {
+                    byte[] reply = new byte[256];
+                    data_interface.Wait_timeout(1);
+                    byte count = data_interface.Data_to_read();
+                    data_interface.Read_data(ref reply, count);
+                    for (int j = 0; j < count; j++)
+                        YModem_Replies.Enqueue(reply[j]);
+                }
+                while (YModem_Replies.Count > 0)
+                {
+                    byte reply = YModem_Replies.Dequeue();
+                    if (Array.IndexOf(expected, reply) >= 0)
+                        return reply;
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// 发送一个数据块: 头, 块号, 块号反码, 数据 (不足时以 pad 补齐), CRC 高字节在前;
+        /// ACK 时返回 true, NAK 时重发
+        /// </summary>
+        bool YModem_Block(byte number, byte[] data, int size, byte pad)
+        {
+            byte[] block = new byte[size + 5];
+            block[0] = size == 1024 ? STX : SOH;
+            block[1] = number;
+            block[2] = (byte)~number;
+            byte[] payload = new byte[size];
+            for (int i = 0; i < size; i++)
+                payload[i] = i < data.Length ? data[i] : pad;
+            Array.Copy(payload, 0, block, 3, size);
+            ushort crc = new Crc16Ccitt(InitialCrcValue.Zeros).ComputeChecksum(payload, size);
+            block[size + 3] = (byte)(crc >> 8);
+            block[size + 4] = (byte)crc;
+            for (int tries = 0; tries < YModem_Tries; tries++)
+            {
+                // Write_data 每次最多发送 255 个字节
+                for (int sent = 0; sent < block.Length; sent += 255)
+                {
+                    byte[] piece = block.Skip(sent).Take(255).ToArray();
+                    data_interface.Write_data(piece, (byte)piece.Length);
+                }
+                byte reply = YModem_Wait(ACK, NAK);
+                if (reply != NAK)
+                    return reply == ACK;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 以 YModem 发送文件: 等待 C, 块0 (文件名, NUL, 10进制大小), 数据块, EOT 直到 ACK, 空的块0结束
+        /// </summary>
+        bool YModem_Send(string path, YModemType type)
+        {
+            byte[] file = File.ReadAllBytes(path);
+            int size = type == YModemType.YModem_1K ? 1024 : 128;
+            int blocks = (file.Length + size - 1) / size;
+            bool CN = language == "CN";
+            progressBar_Upgrade.Maximum = blocks + 2;
+            progressBar_Upgrade.Value = 0;
+            YModem_Replies.Clear();
+            data_interface.Discard_data();
+            if (YModem_Wait(YModem_C) != YModem_C)
+            {
+                MessageBox.Show(CN ? "接收端无应答" : "The receiver does not answer");
+                return false;
+            }
+            byte[] header = Encoding.ASCII.GetBytes(Path.GetFileName(path) + "\0" + file.Length);
+            if (!YModem_Block(0, header, 128, 0) || YModem_Wait(YModem_C) != YModem_C)
+                return false;
+            progressBar_Upgrade.Value = 1;
+            for (int i = 0; i < blocks; i++)
+            {
+                if (!YModem_Block((byte)(i + 1), file.Skip(i * size).Take(size).ToArray(), size, 0x1A))
+                    return false;
+                progressBar_Upgrade.Value = i + 2;
+                label_Upgrade_State.Text = (i + 1) * 100 / blocks + "%";
+            }
+            int tries = 0;
+            do
+            {
+                if (++tries > YModem_Tries)
+                    return false;
+                data_interface.Write_data(new byte[] { EOT }, 1);
+            } while (YModem_Wait(ACK, NAK) != ACK);
+            if (YModem_Wait(YModem_C) != YModem_C || !YModem_Block(0, new byte[0], 128, 0))
+                return false;
+            progressBar_Upgrade.Value = blocks + 2;
+            return true;
+        }
+
         private void radioButton_Language_CheckedChanged(object sender, EventArgs e)
         {
             if (!((RadioButton)sender).Checked)
@@ -322,6 +458,9 @@ namespace RF_Setting
             label_Version_Title.Text = CN ? "版本号" : "Version";
             button_Read.Text = CN ? "读取参数" : "Read";
             button_Write.Text = CN ? "写入参数" : "Write";
+            label_File.Text = CN ? "固件文件" : "Firmware";
+            button_File.Text = CN ? "选择文件" : "Browse";
+            button_Upgrade.Text = CN ? "固件升级" : "Upgrade";
             Show_Port_State();
             Show_Module();
         }

@@ -8,6 +8,11 @@
 //
 // The model names a Module class of the program (with or without "_typedef"); its ID, Additional
 // and Preset_Param are the defaults of --id, --additional and --frame.
+//
+//   mono ModuleStandIn.exe --bootloader FILE [--link /tmp/rf_module]
+//
+// plays the module's bootloader instead: it sends C, receives a file over YModem (128- and
+// 1024-byte blocks, each CRC checked with its own code, ACK or NAK), and writes it to FILE.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,6 +38,22 @@ namespace RF_Setting.StandIn
         static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
         [DllImport("libc")]
         static extern int symlink(string target, string link);
+        [DllImport("libc")]
+        static extern int poll(PollFd[] fds, uint count, int milliseconds);
+
+        struct PollFd
+        {
+            public int fd;
+            public short events;
+            public short revents;
+        }
+
+        const byte SOH = 0x01;
+        const byte STX = 0x02;
+        const byte EOT = 0x04;
+        const byte ACK = 0x06;
+        const byte NAK = 0x15;
+        const byte C = 0x43;
 
         static int master;
 
@@ -41,9 +62,17 @@ namespace RF_Setting.StandIn
             var options = new Dictionary<string, string>();
             for (int i = 0; i + 1 < args.Length; i += 2)
                 options[args[i]] = args[i + 1];
+            if (options.ContainsKey("--bootloader"))
+            {
+                Console.WriteLine(Link(Open_Pty(), options));
+                Console.Out.Flush();
+                Bootloader(options["--bootloader"]);
+                return 0;
+            }
             if (!options.ContainsKey("--model"))
             {
                 Console.Error.WriteLine("usage: ModuleStandIn.exe --model NAME [--version N] [--id N] [--additional N] [--frame HEX] [--link PATH]");
+                Console.Error.WriteLine("       ModuleStandIn.exe --bootloader FILE [--link PATH]");
                 return 2;
             }
             string name = options["--model"];
@@ -59,17 +88,22 @@ namespace RF_Setting.StandIn
             byte additional = options.ContainsKey("--additional") ? Number(options["--additional"]) : model.Additional;
             byte[] frame = options.ContainsKey("--frame") ? Hex(options["--frame"]) : (byte[])model.Preset_Param.Clone();
 
-            string path = Open_Pty();
-            if (options.ContainsKey("--link"))
-            {
-                File.Delete(options["--link"]);
-                symlink(path, options["--link"]);
-                path = options["--link"];
-            }
-            Console.WriteLine(path);
+            Console.WriteLine(Link(Open_Pty(), options));
             Console.Out.Flush();
             Serve(id, version, additional, frame);
             return 0;
+        }
+
+        /// <summary>
+        /// With --link, makes that path a link to the pseudo-terminal and returns it.
+        /// </summary>
+        static string Link(string path, Dictionary<string, string> options)
+        {
+            if (!options.ContainsKey("--link"))
+                return path;
+            File.Delete(options["--link"]);
+            symlink(path, options["--link"]);
+            return options["--link"];
         }
 
         static byte Number(string text)
@@ -115,6 +149,115 @@ namespace RF_Setting.StandIn
             if (count <= 0)
                 throw new IOException("the serial line is closed");
             return buffer.Take(count).ToArray();
+        }
+
+        static Queue<byte> pending = new Queue<byte>();
+
+        /// <summary>
+        /// The next byte from the program, or -1 when none comes within the time.
+        /// </summary>
+        static int Next(int milliseconds)
+        {
+            if (pending.Count == 0)
+            {
+                PollFd[] fds = { new PollFd { fd = master, events = 1 } };
+                if (poll(fds, 1, milliseconds) <= 0)
+                    return -1;
+                foreach (byte data in Receive())
+                    pending.Enqueue(data);
+            }
+            return pending.Dequeue();
+        }
+
+        /// <summary>
+        /// CRC-16 with polynomial 0x1021 and initial value 0, bit by bit.
+        /// </summary>
+        static ushort Crc(byte[] data, int offset, int count)
+        {
+            ushort crc = 0;
+            for (int i = offset; i < offset + count; i++)
+            {
+                crc ^= (ushort)(data[i] << 8);
+                for (int bit = 0; bit < 8; bit++)
+                    crc = (crc & 0x8000) != 0 ? (ushort)((crc << 1) ^ 0x1021) : (ushort)(crc << 1);
+            }
+            return crc;
+        }
+
+        /// <summary>
+        /// YModem receiver: C until the sender starts; block 0 gives the name and size; data blocks
+        /// follow in order; the first EOT is answered NAK, the second ACK; an empty block 0 ends.
+        /// </summary>
+        static void Bootloader(string output)
+        {
+            List<byte> file = null;
+            long size = 0;
+            byte expected = 1;
+            bool eot = false;
+            int head;
+            while ((head = Next(300)) < 0)
+                Send(new byte[] { C });
+            while (true)
+            {
+                if (head == EOT && file != null)
+                {
+                    if (!eot)
+                    {
+                        eot = true;
+                        Send(new byte[] { NAK });
+                    }
+                    else
+                    {
+                        File.WriteAllBytes(output, file.Take((int)size).ToArray());
+                        Console.Error.WriteLine("bootloader wrote " + size + " bytes to " + output);
+                        file = null;
+                        Send(new byte[] { ACK, C });
+                    }
+                }
+                else if (head == SOH || head == STX)
+                {
+                    int length = head == STX ? 1024 : 128;
+                    byte[] block = new byte[length + 4];
+                    int i;
+                    for (i = 0; i < block.Length; i++)
+                    {
+                        int data = Next(1000);
+                        if (data < 0)
+                            break;
+                        block[i] = (byte)data;
+                    }
+                    if (i < block.Length || block[0] != (byte)~block[1] || Crc(block, 2, length) != (block[length + 2] << 8 | block[length + 3]))
+                        Send(new byte[] { NAK });
+                    else if (block[0] == 0 && file == null)
+                    {
+                        if (block[2] == 0)
+                        {
+                            Send(new byte[] { ACK });
+                            return;
+                        }
+                        string[] header = Encoding.ASCII.GetString(block, 2, length).Split('\0');
+                        size = long.Parse(header[1].Split(' ')[0]);
+                        Console.Error.WriteLine("bootloader receives " + header[0] + ", " + size + " bytes");
+                        file = new List<byte>();
+                        expected = 1;
+                        eot = false;
+                        Send(new byte[] { ACK, C });
+                    }
+                    else if (file != null && block[0] == expected)
+                    {
+                        file.AddRange(block.Skip(2).Take(length));
+                        expected++;
+                        Send(new byte[] { ACK });
+                    }
+                    else if (file != null && block[0] == (byte)(expected - 1))
+                        Send(new byte[] { ACK });
+                    else
+                        Send(new byte[] { NAK });
+                }
+                head = Next(10000);
+                if (head < 0)
+                    throw new IOException("the sender stopped");
+            }
         }
 
         static void Serve(byte id, byte version, byte additional, byte[] frame)
