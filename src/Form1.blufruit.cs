@@ -28,15 +28,12 @@ namespace RF_Setting
         Param_string[] row_param = { Param_string.UartRate, Param_string.Parity, Param_string.Channel, Param_string.Addr,
                                      Param_string.AirRate, Param_string.Power, Param_string.IO, Param_string.FEC,
                                      Param_string.Mode, Param_string.WOR, Param_string.Reserved1, Param_string.Reserved2 };
-        Label[] row_label;
         Label[] row_TXB;
         DataInterface data_interface = new DataInterface();
 
         public Form1()
         {
             InitializeComponent();
-            row_label = new Label[] { label_UartRate, label_Parity, label_Channel, label_Addr, label_AirRate, label_Power,
-                                      label_IO, label_FEC, label_Mode, label_WOR, label_Reserved1, label_Reserved2 };
             row_TXB = new Label[] { label_UartRate_TXB, label_Parity_TXB, label_Channel_TXB, label_Addr_TXB, label_AirRate_TXB, label_Power_TXB,
                                     label_IO_TXB, label_FEC_TXB, label_Mode_TXB, label_WOR_TXB, label_Reserved1_TXB, label_Reserved2_TXB };
             foreach (Type type in typeof(Module).Assembly.GetTypes())
