@@ -9,8 +9,8 @@ namespace RF_Setting
     public class E32TTL100_400_typedef : Module
     {
         private E32_Parameter_400 Param = new E32_Parameter_400();
-        private string Freq_string_CN = "信道CH:0 - 31  对应频率:425MHz + CH*1MHz";
-        private string Freq_string_EN = "Channel:0 - 31  Frequency:425MHz + CH*1MHz";
+        private string Freq_string_CN = "信道CH:0 - 31  对应频率:410MHz + CH*1MHz";
+        private string Freq_string_EN = "Channel:0 - 31  Frequency:410MHz + CH*1MHz";
         private string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
         private string ADDR_string_EN = "Address: 0 - 0xFFFF";
         /// <summary>

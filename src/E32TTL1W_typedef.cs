@@ -16,11 +16,11 @@ namespace RF_Setting
         private E32_Parameter Param = new E32_Parameter();
         
         /// <summary>
-        /// These label strings give 425MHz as the base, but Get_Freq_Now uses Freq_base, which is
-        /// set to 410. Change both together if either one changes.
+        /// These label strings give 410MHz as the base, the Freq_base that Get_Freq_Now uses.
+        /// Change both together if either one changes.
         /// </summary>
-        private string Freq_string_CN = "信道CH:0 - 31  对应频率:425MHz + CH*1MHz";
-        private string Freq_string_EN = "Channel:0 - 31  Frequency:425MHz + CH*1MHz";
+        private string Freq_string_CN = "信道CH:0 - 31  对应频率:410MHz + CH*1MHz";
+        private string Freq_string_EN = "Channel:0 - 31  Frequency:410MHz + CH*1MHz";
         private string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
         private string ADDR_string_EN = "Address: 0 - 0xFFFF";
 
@@ -88,9 +88,9 @@ namespace RF_Setting
         {
             this.Param.SPED.UART_Baud = (byte)Param[0];
             this.Param.SPED.Parity = (byte)Param[1];
-            // Clamps the channel to 32. This also writes the clamped value back into the caller's
+            // Clamps the channel to 31. This also writes the clamped value back into the caller's
             // array.
-            if (Param[2] > 32) Param[2] = 32;
+            if (Param[2] > 31) Param[2] = 31;
             this.Param.CHAN = (byte)Param[2];
             // Splits a 16-bit address into two bytes. For example, 0xABCD gives ADDH 0xAB and ADDL
             // 0xCD. Values above 0xFFFF are capped first.

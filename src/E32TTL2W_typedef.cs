@@ -8,8 +8,8 @@ namespace RF_Setting
     public class E32TTL2W_typedef : Module
     {
         private E32_Parameter Param = new E32_Parameter();
-        private string Freq_string_CN = "信道CH:0 - 31  对应频率:425MHz + CH*1MHz";
-        private string Freq_string_EN = "Channel:0 - 31  Frequency:425MHz + CH*1MHz";
+        private string Freq_string_CN = "信道CH:0 - 31  对应频率:410MHz + CH*1MHz";
+        private string Freq_string_EN = "Channel:0 - 31  Frequency:410MHz + CH*1MHz";
         private string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
         private string ADDR_string_EN = "Address: 0 - 0xFFFF";
         /// <summary>
@@ -60,8 +60,8 @@ namespace RF_Setting
         {
             this.Param.SPED.UART_Baud = (byte)Param[0];
             this.Param.SPED.Parity = (byte)Param[1];
-            // Caps the channel at 32. The caller's array is modified.
-            if (Param[2] > 32) Param[2] = (uint)32;
+            // Caps the channel at 31. The caller's array is modified.
+            if (Param[2] > 31) Param[2] = (uint)31;
             this.Param.CHAN = (byte)Param[2];
             // Caps the address at 16 bits, then splits it into ADDH and ADDL.
             if (Param[3] > 65535) Param[3] = (uint)65535;

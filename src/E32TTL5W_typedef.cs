@@ -11,8 +11,8 @@ namespace RF_Setting
         /// </summary>
         private E32_Parameter Param = new E32_Parameter();
 
-        private string Freq_string_CN = "信道CH:0 - 31  对应频率:425MHz + CH*1MHz";
-        private string Freq_string_EN = "Channel:0 - 31  Frequency:425MHz + CH*1MHz";
+        private string Freq_string_CN = "信道CH:0 - 31  对应频率:410MHz + CH*1MHz";
+        private string Freq_string_EN = "Channel:0 - 31  Frequency:410MHz + CH*1MHz";
         private string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
         private string ADDR_string_EN = "Address: 0 - 0xFFFF";
 
@@ -42,9 +42,9 @@ namespace RF_Setting
         {
             this.Param.SPED.UART_Baud = (byte)Param[0];
             this.Param.SPED.Parity = (byte)Param[1];
-            // Channel is clamped to 0x20 before the byte cast, so larger inputs become 32.
-            if (Param[2] > 0x20)
-                Param[2] = 0x20;
+            // Channel is clamped to 0x1F before the byte cast, so larger inputs become 31.
+            if (Param[2] > 0x1F)
+                Param[2] = 0x1F;
             this.Param.CHAN = (byte)(Param[2]);
             // Clamp avoids wrap when splitting into two bytes: 70000 becomes 0xFFFF.
             if (Param[3] > 0xffff)

@@ -77,11 +77,16 @@ namespace RF_Setting
             Preset_Param[4] = 0x20;
             Preset_Param[5] = 0x00;
 
-            // Indexed by the 3-bit air-rate code, and only three codes have a label.
-            Air_Rate_enum = new string[3];   //18h = 000 11 000 
+            // Indexed by the 3-bit air-rate code, so every code has a label; codes 2-7 share one.
+            Air_Rate_enum = new string[8];   //18h = 000 11 000 
             Air_Rate_enum[0] = "1.2Kbps";
             Air_Rate_enum[1] = "4.8Kbps";
             Air_Rate_enum[2] = "9.6Kbps";
+            Air_Rate_enum[3] = "9.6Kbps";
+            Air_Rate_enum[4] = "9.6Kbps";
+            Air_Rate_enum[5] = "9.6Kbps";
+            Air_Rate_enum[6] = "9.6Kbps";
+            Air_Rate_enum[7] = "9.6Kbps";
 
             PA_Level_enum = new string[4];
             PA_Level_enum[0] = "13dBm";

@@ -148,8 +148,8 @@ namespace RF_Setting
 
             //设置 chan
             if (Param[2] > 51) Param[2] = 51;
-            // Channel is limited to 51 here, but this method does not cap CHAN + FHSS_Nums the way
-            // the byte decoder does.
+            // Channel is limited to 51 here; CHAN + FHSS_Nums is capped below, as the byte decoder
+            // does.
             this.Param.CHAN = (byte)Param[2];
 
             //设置id
@@ -173,6 +173,7 @@ namespace RF_Setting
 
             // The hopping count is capped at 50, matching the range text shown to the user.
             if(Param[10] > 50) Param[10] = 50;
+            if (Param[2] + Param[10] > 52) Param[10] = 52 - Param[2];
             this.Param.FHSS_Nums = (byte)Param[10];
         }
 
@@ -253,7 +254,7 @@ namespace RF_Setting
         {
             // Frequency in MHz is CHAN * step kHz / 1000 + base. With CHAN 10 the result is
             // 430.0MHz. With 10 hopping channels the range ends at channel 19, which is 434.5MHz.
-            if(this.Param.FHSS_Nums == 1) return ((double)this.Param.CHAN * this.Freq_step / 1000 + this.Freq_base).ToString("f1") + "MHz";
+            if(this.Param.FHSS_Nums <= 1) return ((double)this.Param.CHAN * this.Freq_step / 1000 + this.Freq_base).ToString("f1") + "MHz";
             else return ((double)this.Param.CHAN * this.Freq_step / 1000 + this.Freq_base).ToString("f1") + "MHz ~ " 
                         + ((double)(this.Param.CHAN+this.Param.FHSS_Nums-1) * this.Freq_step / 1000 + this.Freq_base).ToString("f1") + "MHz ";
         }

@@ -62,7 +62,7 @@ namespace RF_Setting
 
             //设置 chan
             if (Param[2] > 51) Param[2] = 51;
-            // Channel is limited to 51, but CHAN + FHSS_Nums is only capped when a command is
+            // Channel is limited to 51; CHAN + FHSS_Nums is capped below, as when a command is
             // decoded.
             this.Param.CHAN = (byte)Param[2];
 
@@ -87,6 +87,7 @@ namespace RF_Setting
 
             // The clamp is written back into the caller's array as well as applied to the field.
             if (Param[10] > 50) Param[10] = 50;
+            if (Param[2] + Param[10] > 52) Param[10] = 52 - Param[2];
             this.Param.FHSS_Nums = (byte)Param[10];
         }
 
@@ -165,9 +166,9 @@ namespace RF_Setting
 
         public override string Get_Freq_Now()
         {
-            // With CHAN 0 and FHSS_Nums 1 a single frequency, 425.0MHz, is shown; otherwise the
-            // range runs to channel CHAN + FHSS_Nums - 1.
-            if (this.Param.FHSS_Nums == 1) return ((double)this.Param.CHAN * this.Freq_step / 1000 + this.Freq_base).ToString("f1") + "MHz";
+            // With CHAN 0 and FHSS_Nums 0 or 1 a single frequency, 425.0MHz, is shown; otherwise
+            // the range runs to channel CHAN + FHSS_Nums - 1.
+            if (this.Param.FHSS_Nums <= 1) return ((double)this.Param.CHAN * this.Freq_step / 1000 + this.Freq_base).ToString("f1") + "MHz";
             else return ((double)this.Param.CHAN * this.Freq_step / 1000 + this.Freq_base).ToString("f1") + "MHz ~ "
                         + ((double)(this.Param.CHAN + this.Param.FHSS_Nums - 1) * this.Freq_step / 1000 + this.Freq_base).ToString("f1") + "MHz ";
         }

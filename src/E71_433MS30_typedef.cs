@@ -50,7 +50,7 @@ namespace RF_Setting
                 "30dBm",
                 "27dBm",
                 "24dBm",
-                "17dBm"
+                "21dBm"
             };
 
             // Indexed by OPTION.WOR_timing, in 500 ms steps. For example, index 7 gives (7+1)*500

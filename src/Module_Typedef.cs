@@ -10,8 +10,8 @@ namespace RF_Setting
     {
         private E38_Parameter Param = new E38_Parameter();
 
-        private string Freq_string_CN = "信道CH:0 - 31  对应频率:425MHz + CH*1MHz";
-        private string Freq_string_EN = "Channel:0 - 31  Frequency:425MHz + CH*1MHz";
+        private string Freq_string_CN = "信道CH:0 - 31  对应频率:410MHz + CH*1MHz";
+        private string Freq_string_EN = "Channel:0 - 31  Frequency:410MHz + CH*1MHz";
 
         private string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
         private string ADDR_string_EN = "Address: 0 - 0xFFFF";
@@ -419,8 +419,8 @@ namespace RF_Setting
     public class E39TTL500_typedef : Module
     {
         private E39TTL500_Parameter Param = new E39TTL500_Parameter();
-        private string Freq_string_CN = "信道CH:0 - 15  对应频率:425MHz + CH*7MHz";
-        private string Freq_string_EN = "Channel:0 - 15  Frequency:425MHz + CH*7MHz";
+        private string Freq_string_CN = "信道CH:0 - 15  对应频率:2400MHz + CH*7MHz";
+        private string Freq_string_EN = "Channel:0 - 15  Frequency:2400MHz + CH*7MHz";
 
         private string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
         private string ADDR_string_EN = "Address: 0 - 0xFFFF";
@@ -783,13 +783,17 @@ namespace RF_Setting
             // Frame order: header, ADDH, ADDL, SPED, CHAN, OPTION.
             Preset_Param = new byte[6] { 0xC0, 0x00, 0, 0x18, 0x2E, 0x00 };
 
-            // Only Air_rate values 0-2 have a label in this array. Decoding can yield 0-7, and any
-            // value from 3 to 7 would index past the end at the AirRate case.
-            Air_Rate_enum = new string[3]
+            // Decoding can yield 0-7, so there are eight entries; values 2-7 share the same text.
+            Air_Rate_enum = new string[8]
             {
                 "1.2Kbps",//00
                 "4.8Kbps",//01
                 "9.6Kbps",//10
+                "9.6Kbps",
+                "9.6Kbps",
+                "9.6Kbps",
+                "9.6Kbps",
+                "9.6Kbps"
             };
             // Four labels cover every 2-bit PA_level.
             PA_Level_enum = new string[4]
@@ -812,9 +816,9 @@ namespace RF_Setting
         public override void Write_Param(uint[] Param)
         {
             this.Param.SPED.UART_Baud = (byte)Param[0];
-            // Any channel above 255 is stored as 254. Values from 0 to 255 pass unchanged.
+            // Any channel above 255 is stored as 255. Values from 0 to 255 pass unchanged.
             if (Param[2] > 255)
-                Param[2] = 254;
+                Param[2] = 255;
             this.Param.CHAN = (byte)Param[2];
             if (Param[3] > 0xFFFF)
                 Param[3] = 0xFFFF;
@@ -890,8 +894,7 @@ namespace RF_Setting
                 case Param_string.Addr:
                     return Convert.ToString((int)this.Param.ADDH << 8 | (int)this.Param.ADDL, 10);//10进制打印地址
                 case Param_string.AirRate:
-                    // Indexes with the decoded 3-bit Air_rate. Only 0-2 have labels in this
-                    // model's array.
+                    // Indexes with the decoded 3-bit Air_rate; the array has a label for each.
                     return Air_Rate_enum[this.Param.SPED.Air_rate];
                 case Param_string.Channel:
                     return Convert.ToString(this.Param.CHAN);

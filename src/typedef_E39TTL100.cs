@@ -63,8 +63,8 @@ namespace RF_Setting
     {
         E39_Parameter Param = new E39_Parameter();
 
-        string Freq_string_CN = "信道CH:0 - 15  对应频率:425MHz + CH*7MHz";
-        string Freq_string_EN = "Channel:0 - 15  Frequency:425MHz + CH*7MHz";
+        string Freq_string_CN = "信道CH:0 - 15  对应频率:2400MHz + CH*7MHz";
+        string Freq_string_EN = "Channel:0 - 15  Frequency:2400MHz + CH*7MHz";
 
         string ADDR_string_CN = "地址AD: 0 - 0xFFFF";
         string ADDR_string_EN = "Address: 0 - 0xFFFF";
@@ -87,8 +87,7 @@ namespace RF_Setting
             ID = 0x39;
             Additional = 0x14;          //20dBm
             Freq_base = 2400.0;
-            // A 7MHz step: CH 15 gives 15 * 7000 / 1000.0 + 2400.0 = 2505.0MHz. This does not
-            // match the 425MHz base shown in the hint strings.
+            // A 7MHz step: CH 15 gives 15 * 7000 / 1000.0 + 2400.0 = 2505.0MHz.
             Freq_step = 7000;
 
             IDname= "E34-2G4D20D";

@@ -53,10 +53,50 @@ namespace RF_Setting.Tests
             var module = new E32TTL100_typedef();
             uint[] rows = { 3, 2, 40, 0x12345, 4, 1, 1, 1, 1, 5, 0, 0 };
             module.Write_Param(rows);
-            Assert.Equal(32u, rows[2]);
+            Assert.Equal(31u, rows[2]);
             Assert.Equal(0xFFFFu, rows[3]);
-            Assert.Equal(new byte[] { 0xC0, 0xFF, 0xFF, 0x9C, 0x20, 0xED }, module.Convert_from_Parameter_to_Bytes());
-            Assert.Equal("442.0MHz", module.Get_Freq_Now());
+            Assert.Equal(new byte[] { 0xC0, 0xFF, 0xFF, 0x9C, 0x1F, 0xED }, module.Convert_from_Parameter_to_Bytes());
+            Assert.Equal("441.0MHz", module.Get_Freq_Now());
+        }
+
+        [Fact]
+        public void E62TTL100_ends_the_hopping_range_at_channel_51()
+        {
+            var module = new E62TTL100_typedef();
+            uint[] rows = { 3, 0, 45, 1, 2, 0, 1, 1, 0, 0, 20, 0 };
+            module.Write_Param(rows);
+            Assert.Equal(7u, rows[10]);
+            Assert.Equal(7, module.Convert_from_Parameter_to_Bytes()[2]);
+            Assert.Equal("447.5MHz ~ 450.5MHz ", module.Get_Freq_Now());
+        }
+
+        [Theory]
+        [InlineData(typeof(E43_433T13S_typedef))]
+        [InlineData(typeof(E43_900T13S_typedef))]
+        public void E43_shows_each_air_rate_code_a_module_reports(System.Type type)
+        {
+            var module = (Module)System.Activator.CreateInstance(type);
+            module.Convert_from_Bytes_to_Parameter(new byte[] { 0xC0, 0, 0, 0x1D, 0x20, 0 });
+            Assert.Equal("9.6Kbps", module.Get_Param_String(Param_string.AirRate, "EN"));
+        }
+
+        [Theory]
+        [InlineData(typeof(E71_868MS30_typedef))]
+        [InlineData(typeof(E39TTL100_typedef))]
+        public void Frequency_hint_starts_at_the_frequency_of_channel_0(System.Type type)
+        {
+            var module = (Module)System.Activator.CreateInstance(type);
+            module.Convert_from_Bytes_to_Parameter(new byte[] { 0xC0, 0, 0, 0x18, 0, 0 });
+            string shown = module.Get_Freq_Now();
+            Assert.Contains("Frequency:" + shown.Substring(0, shown.IndexOf('.')) + "MHz + CH", module.Get_Freq_String("EN"));
+        }
+
+        [Fact]
+        public void E71_433MS30_shows_its_lowest_power_3_dB_below_the_next()
+        {
+            var module = new E71_433MS30_typedef();
+            module.Convert_from_Bytes_to_Parameter(new byte[] { 0xC0, 0, 0, 0x18, 0x17, 0x03 });
+            Assert.Equal("21dBm", module.Get_Param_String(Param_string.Power, "EN"));
         }
 
         [Fact]

@@ -36,9 +36,9 @@ namespace RF_Setting.Tests
                 window.Pick("comboBox_UartRate", "115200bps");
                 window.Type("textBox_Channel", "40");
                 window.Type("textBox_Addr", "4660");
-                Assert.Equal("32", window.Text("textBox_Channel"));
-                Assert.Equal("0x12, 0x34, 0x38, 0x20, 0x0", window.Text("label_Param_Now"));
-                Assert.Equal("442.0MHz", window.Text("label_Freq_Now"));
+                Assert.Equal("31", window.Text("textBox_Channel"));
+                Assert.Equal("0x12, 0x34, 0x38, 0x1f, 0x0", window.Text("label_Param_Now"));
+                Assert.Equal("441.0MHz", window.Text("label_Freq_Now"));
             }
         }
 
