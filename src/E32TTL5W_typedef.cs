@@ -21,7 +21,7 @@ namespace RF_Setting
             // Factory defaults in the sent layout 0xC0, ADDH, ADDL, SPED, CHAN, OPTION. Channel
             // 0x17 (23) gives 23 * 1000 / 1000 + 410 = 433.0 MHz.
             Preset_Param = new byte[] { 0xc0, 0x00, 0x00, 0x1A, 0x17, 0x44};
-            Air_Rate_enum = new string[] { "0.3Kbps", "1.2Kbps", "2.4Kbps", "4.8Kbps", "9.6Kbps", "19.2Kbps" };
+            Air_Rate_enum = new string[] { "0.3Kbps", "1.2Kbps", "2.4Kbps", "4.8Kbps", "9.6Kbps", "19.2Kbps", "19.2Kbps", "19.2Kbps" };
             // Only PA_level 0 has a label for display.
             PA_Level_enum = new string[] { "37dBm" };
             WOR_enum = new string[] { "250ms", "500ms", "750ms", "1000ms", "1250ms", "1500ms", "1750ms", "2000ms" };

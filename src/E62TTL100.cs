@@ -268,8 +268,8 @@ namespace RF_Setting
             switch (Param)
             {
                 case Module.Param_string.Addr:
-                    // The ID is shown in hex, matching the hint text for this field.
-                    return Convert.ToString(this.Param.ID, 16);
+                    // The ID is shown in decimal, matching the hint text for this field.
+                    return Convert.ToString(this.Param.ID);
                 case Module.Param_string.AirRate:
                     return this.Air_Rate_enum[this.Param.SPED.Air_rate];
                 case Module.Param_string.Channel:
@@ -308,8 +308,8 @@ namespace RF_Setting
             switch (Param)
             {
                 case Module.Param_string.Addr:
-                    if (language == "CN") return "跳频序列id(可理解为地址),16进制";
-                    if (language == "EN") return "Frequency hopping ID，Hex number system";
+                    if (language == "CN") return "跳频序列id(可理解为地址),10进制";
+                    if (language == "EN") return "Frequency hopping ID，Decimal number system";
                     break;
                 case Module.Param_string.AirRate:
                     if (language == "CN") return "数据在空中传输的速率";

@@ -182,7 +182,7 @@ namespace RF_Setting
             switch (Param)
             {
                 case Module.Param_string.Addr:
-                    // The ID is shown in decimal here, unlike the 100 mW class, and the hint text
+                    // The ID is shown in decimal here, as in the 100 mW class, and the hint text
                     // for this field does not name a number base.
                     return Convert.ToString(this.Param.ID);
                 case Module.Param_string.AirRate:

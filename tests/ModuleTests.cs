@@ -71,13 +71,14 @@ namespace RF_Setting.Tests
         }
 
         [Theory]
-        [InlineData(typeof(E43_433T13S_typedef))]
-        [InlineData(typeof(E43_900T13S_typedef))]
-        public void E43_shows_each_air_rate_code_a_module_reports(System.Type type)
+        [InlineData(typeof(E43_433T13S_typedef), "9.6Kbps")]
+        [InlineData(typeof(E43_900T13S_typedef), "9.6Kbps")]
+        [InlineData(typeof(E32TTL5W_typedef), "19.2Kbps")]
+        public void Every_air_rate_code_a_module_reports_has_a_label(System.Type type, string top)
         {
             var module = (Module)System.Activator.CreateInstance(type);
-            module.Convert_from_Bytes_to_Parameter(new byte[] { 0xC0, 0, 0, 0x1D, 0x20, 0 });
-            Assert.Equal("9.6Kbps", module.Get_Param_String(Param_string.AirRate, "EN"));
+            module.Convert_from_Bytes_to_Parameter(new byte[] { 0xC0, 0, 0, 0x1F, 0x20, 0 });
+            Assert.Equal(top, module.Get_Param_String(Param_string.AirRate, "EN"));
         }
 
         [Theory]

@@ -80,6 +80,22 @@ namespace RF_Setting.Tests
         }
 
         [Fact]
+        public void Writing_other_rows_keeps_the_E62_hopping_ID_that_was_read()
+        {
+            using (var module = new StandIn("--model E62TTL100 --frame C0100A1A0A44"))
+            using (var window = new Window())
+            {
+                Open(window, module.Path);
+                window.Click("button_Read");
+                window.Type("textBox_Channel", "12");
+                Assert.Null(Window.Message(() => window.Click("button_Write")));
+                window.Click("button_Read");
+                Assert.Equal("16", window.Text("textBox_Addr"));
+                Assert.Equal("0x10, 0xa, 0x1a, 0xc, 0x44", window.Text("label_Param_Now"));
+            }
+        }
+
+        [Fact]
         public void Read_with_no_answer_says_so_and_keeps_the_model_and_rows()
         {
             using (var module = new StandIn("--model E41HZSH100"))
