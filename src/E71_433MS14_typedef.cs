@@ -1,5 +1,5 @@
 using System;
-using System.Runtime.InteropServices;   /// <summary>
+/// <summary>
 /// Name: E70
 /// ID: 113
 /// Additional: 14

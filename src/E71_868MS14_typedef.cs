@@ -1,4 +1,5 @@
-using System;  /// <summary>
+using System;
+/// <summary>
 /// Name: E70
 /// ID: 113
 /// Additional: 14

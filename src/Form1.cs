@@ -4,12 +4,7 @@ using System.Linq;
 using System.IO;
 using System.IO.Ports;
 using System.Text;
-using System.Threading;  // 导入多线程
 using System.Windows.Forms;
-using static System.Net.Mime.MediaTypeNames;
-using System.Linq.Expressions;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using static RF_Setting.Module;
 
 namespace RF_Setting

@@ -1,8 +1,3 @@
-using System;
-using System.IO.Ports;
-using System.Windows.Forms;
-using System.Net.NetworkInformation;
-
 namespace RF_Setting
 {
     /**

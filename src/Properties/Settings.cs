@@ -1,6 +1,3 @@
-using System.Configuration;
-using System.Runtime.CompilerServices;
-
 namespace RF_Setting.Properties
 {
     [global::System.Runtime.CompilerServices.CompilerGenerated()]
