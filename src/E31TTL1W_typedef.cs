@@ -138,12 +138,12 @@ namespace RF_Setting
 
             // The returned frame is always 6 bytes with a fixed 0xc0 header, the same as
             // Preset_Param[0].
-            data[0] = (byte)(0xc0);
-            data[1] = (byte)(this.Param.ADDH);
-            data[2] = (byte)(this.Param.ADDL);
-            data[3] = (byte)(this.Param.SPED.Get_value());
-            data[4] = (byte)(this.Param.CHAN);
-            data[5] = (byte)(this.Param.OPTION.Get_value());
+            data[0] = 0xc0;
+            data[1] = this.Param.ADDH;
+            data[2] = this.Param.ADDL;
+            data[3] = this.Param.SPED.Get_value();
+            data[4] = this.Param.CHAN;
+            data[5] = this.Param.OPTION.Get_value();
 
             return data;
         }

@@ -149,35 +149,35 @@ namespace RF_Setting
                     // Rebuilds the address in decimal: ADDH 0x12, ADDL 0x34 gives "4660".
                     return Convert.ToString((this.Param.ADDH << 8) | (this.Param.ADDL), 10);
                 case Param_string.AirRate:
-                    return this.Air_Rate_enum[(int)this.Param.SPED.Air_rate];
+                    return this.Air_Rate_enum[this.Param.SPED.Air_rate];
                 case Param_string.Channel:
                     return Convert.ToString(this.Param.CHAN);
                 case Param_string.FEC:
                     if (language == "CN")
-                        return Convert.ToString(this.FEC_enum_CN[(int)this.Param.OPTION.FEC_enable]);
+                        return Convert.ToString(this.FEC_enum_CN[this.Param.OPTION.FEC_enable]);
                     else if (language == "EN")
-                        return Convert.ToString(this.FEC_enum_EN[(int)this.Param.OPTION.FEC_enable]);
+                        return Convert.ToString(this.FEC_enum_EN[this.Param.OPTION.FEC_enable]);
                     break;
                 case Param_string.IO:
                     if (language == "CN")
-                        return Convert.ToString(this.IO_mode_enum_CN[(int)this.Param.OPTION.IO_mode]);
+                        return Convert.ToString(this.IO_mode_enum_CN[this.Param.OPTION.IO_mode]);
                     else if (language == "EN")
-                        return Convert.ToString(this.IO_mode_enum_EN[(int)this.Param.OPTION.IO_mode]);
+                        return Convert.ToString(this.IO_mode_enum_EN[this.Param.OPTION.IO_mode]);
                     break;
                 case Param_string.Mode:
                     if (language == "CN")
-                        return Convert.ToString(this.Fixed_enum_CN[(int)this.Param.OPTION.Fixed_enable]);
+                        return Convert.ToString(this.Fixed_enum_CN[this.Param.OPTION.Fixed_enable]);
                     else if (language == "EN")
-                        return Convert.ToString(this.Fixed_enum_EN[(int)this.Param.OPTION.Fixed_enable]);
+                        return Convert.ToString(this.Fixed_enum_EN[this.Param.OPTION.Fixed_enable]);
                     break;
                 case Param_string.Parity:
-                    return this.Uart_Parity_enum[(int)this.Param.SPED.Parity];
+                    return this.Uart_Parity_enum[this.Param.SPED.Parity];
                 case Param_string.Power:
-                    return this.PA_Level_enum[(int)this.Param.OPTION.PA_level];
+                    return this.PA_Level_enum[this.Param.OPTION.PA_level];
                 case Param_string.UartRate:
-                    return this.Uart_Rate_enum[(int)this.Param.SPED.UART_Baud];
+                    return this.Uart_Rate_enum[this.Param.SPED.UART_Baud];
                 case Param_string.WOR:
-                    return this.WOR_enum[(int)this.Param.OPTION.WOR_timing];
+                    return this.WOR_enum[this.Param.OPTION.WOR_timing];
                 default:
                     return null;
             }
@@ -221,12 +221,12 @@ namespace RF_Setting
                         break;
                 case Param_string.IO:
                     if (language == "CN")
-                        if ((int)this.Param.OPTION.IO_mode == 0)
+                        if (this.Param.OPTION.IO_mode == 0)
                             return "开漏,浮空";
                         else
                             return "推挽,上拉";
                     else if (language == "EN")
-                        if ((int)this.Param.OPTION.IO_mode == 0)
+                        if (this.Param.OPTION.IO_mode == 0)
                             return "OpenDrain,Floating";
                         else
                             return "PushPull,PullUp";
@@ -243,20 +243,20 @@ namespace RF_Setting
                     if (language == "CN")
                     {
                         // Parity codes 0 and 3 both mean no parity.
-                        if (((int)this.Param.SPED.Parity == 0) || ((int)this.Param.SPED.Parity == 3))
+                        if ((this.Param.SPED.Parity == 0) || (this.Param.SPED.Parity == 3))
                             return "无奇偶校验";
-                        else if ((int)this.Param.SPED.Parity == 1)
+                        else if (this.Param.SPED.Parity == 1)
                             return "奇校验";
-                        else if ((int)this.Param.SPED.Parity == 2)
+                        else if (this.Param.SPED.Parity == 2)
                             return "偶校验";
                     }
                     else if (language == "EN")
                     {
-                        if (((int)this.Param.SPED.Parity == 0) || ((int)this.Param.SPED.Parity == 3))
+                        if ((this.Param.SPED.Parity == 0) || (this.Param.SPED.Parity == 3))
                             return "None Parity";
-                        else if ((int)this.Param.SPED.Parity == 1)
+                        else if (this.Param.SPED.Parity == 1)
                             return "Odd Parity";
-                        else if ((int)this.Param.SPED.Parity == 2)
+                        else if (this.Param.SPED.Parity == 2)
                             return "Even Parity";
                     }
                     else

@@ -65,10 +65,10 @@ namespace RF_Setting
             this.Param.SPED.UART_Baud = (byte)Param[0];
             this.Param.SPED.Parity = (byte)Param[1];
             // Caps the channel at 0x45, that is 69. The caller's array is changed.
-            if (Param[2] > 0x45) Param[2] = (uint)0x45;
+            if (Param[2] > 0x45) Param[2] = 0x45;
             this.Param.CHAN = (byte)Param[2];
             // Caps the address at 16 bits before the byte split.
-            if (Param[3] > 65535) Param[3] = (uint)65535;
+            if (Param[3] > 65535) Param[3] = 65535;
             this.Param.ADDH = (byte)(Param[3] >> 8);
             this.Param.ADDL = (byte)(Param[3] & 0xFF);
             this.Param.SPED.Air_rate = (byte)Param[4];

@@ -64,11 +64,11 @@ namespace RF_Setting
             this.Param.SPED.UART_Baud = (byte)Param[0];
             this.Param.SPED.Parity = (byte)Param[1];
             // Caps the channel at 115. The caller's array is changed in place as well.
-            if (Param[2] > 115) Param[2] = (uint)115;
+            if (Param[2] > 115) Param[2] = 115;
             this.Param.CHAN = (byte)Param[2];
             // Caps the address at 16 bits before splitting it into a high byte and a low byte,
             // e.g. 4660 gives 0x12 and 0x34.
-            if (Param[3] > 65535) Param[3] = (uint)65535;
+            if (Param[3] > 65535) Param[3] = 65535;
             this.Param.ADDH = (byte)(Param[3] >> 8);
             this.Param.ADDL = (byte)(Param[3] & 0xFF);
             this.Param.SPED.Air_rate = (byte)Param[4];

@@ -109,12 +109,12 @@ namespace RF_Setting
             // ADDH must stay below 0x10 or it would overwrite resend bits; the clamp in
             // Write_Param keeps this, e.g. 3 resends and ADDH 0x0A give 0x3A.
             RF_Param_buff[1] = (byte)(Param.ReSend_times << 4 | Param.ADDH);
-            RF_Param_buff[2] = (byte)Param.ADDL;
+            RF_Param_buff[2] = Param.ADDL;
             // The packing does not mask its fields, so each one must already be within its bit
             // width or it spills into the next field.
-            RF_Param_buff[3] = (byte)Param.SPED.Get_value();
-            RF_Param_buff[4] = (byte)Param.CHAN;
-            RF_Param_buff[5] = (byte)Param.OPTION.Get_value();
+            RF_Param_buff[3] = Param.SPED.Get_value();
+            RF_Param_buff[4] = Param.CHAN;
+            RF_Param_buff[5] = Param.OPTION.Get_value();
 
 
             return RF_Param_buff;

@@ -108,15 +108,15 @@ namespace RF_Setting
             RF_Param_buff[0] = 0xc0;
 
             // Unlike the 2.4 GHz model, byte 1 carries only the address high byte.
-            RF_Param_buff[1] = (byte)Param.ADDH;
-            RF_Param_buff[2] = (byte)Param.ADDL;
+            RF_Param_buff[1] = Param.ADDH;
+            RF_Param_buff[2] = Param.ADDL;
 
-            RF_Param_buff[3] = (byte)Param.SPED.Get_value();
+            RF_Param_buff[3] = Param.SPED.Get_value();
 
 
-            RF_Param_buff[4] = (byte)Param.CHAN;
+            RF_Param_buff[4] = Param.CHAN;
 
-            RF_Param_buff[5] = (byte)Param.OPTION.Get_value();
+            RF_Param_buff[5] = Param.OPTION.Get_value();
 
             return RF_Param_buff;
         }

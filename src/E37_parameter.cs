@@ -63,12 +63,12 @@ namespace RF_Setting
         public void Convert_from_Bytes_to_Parameter(byte[] buffer)
         {
             // Needs at least 6 bytes; byte 0 is the header and is not read.
-            this.ADDH = (byte)buffer[1];
-            this.ADDL = (byte)buffer[2];
+            this.ADDH = buffer[1];
+            this.ADDL = buffer[2];
             this.SPED.Parity = (byte)((buffer[3] >> 6) & 0x3);
             this.SPED.UART_Baud = (byte)((buffer[3] >> 3) & 0x7);
             this.SPED.Air_rate = (byte)((buffer[3]) & 0x7);
-            this.CHAN = (byte)buffer[4];
+            this.CHAN = buffer[4];
             this.OPTION.Fixed_enable = (byte)((buffer[5] >> 7) & 0x01);
             this.OPTION.IO_mode = (byte)((buffer[5] >> 6) & 0x01);
             this.OPTION.WOR_timing = (byte)((buffer[5] >> 3) & 0x7);

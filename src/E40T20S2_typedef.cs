@@ -23,7 +23,7 @@ namespace RF_Setting
         /// </summary>
         public byte Get_value()
         {
-            return ((byte)(((byte)(Parity << 6)) | ((byte)(UART_Baud << 3)) | ((byte)(Air_rate))));
+            return ((byte)(((byte)(Parity << 6)) | ((byte)(UART_Baud << 3)) | Air_rate));
         }
     }
 
@@ -44,7 +44,7 @@ namespace RF_Setting
         {
             // Like SPED, the fields are not masked. IO_mode 2 would set bit 7 and change the
             // fixed-mode bit.
-            return ((byte)(((byte)(Fixed_enable << 7)) | ((byte)(IO_mode << 6)) | ((byte)(FEC_enable << 5)) | ((byte)(PA_level))));
+            return ((byte)(((byte)(Fixed_enable << 7)) | ((byte)(IO_mode << 6)) | ((byte)(FEC_enable << 5)) | PA_level));
         }
     }
 
@@ -75,7 +75,7 @@ namespace RF_Setting
             // The air rate is read with a two-bit mask, giving 0-3, which matches the four
             // Air_Rate_enum entries.
             SPED.Air_rate = ((byte)(buffer[3] & 0x03));
-            CHAN = (byte)buffer[4]; ;
+            CHAN = buffer[4];
 
             OPTION.Fixed_enable = ((byte)(buffer[5] >> 7 & 0x1));
             OPTION.IO_mode = ((byte)(buffer[5] >> 6 & 0x1));

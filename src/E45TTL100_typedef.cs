@@ -39,7 +39,7 @@ namespace RF_Setting
             this.IDname = "E32-868T20S/D";
             this.ID = 0x45;
 
-            this.Additional = (byte)20;
+            this.Additional = 20;
 
             this.Freq_base = 862.0;
             // Kept in kHz; Get_Freq_Now divides by 1000, so 1000 means 1 MHz per channel.

@@ -79,7 +79,7 @@ namespace RF_Setting
             this.SPED.UART_Baud = (byte)((buffer[3] >> 3) & 0x7);
             this.SPED.Air_rate = (byte)((buffer[3] >> 0) & 0x7);
 
-            this.CHAN = (byte)(buffer[4]);
+            this.CHAN = buffer[4];
 
             this.OPTION.Fixed_enable = (byte)((buffer[5] >> 7) & 0x1);
             this.OPTION.IO_mode = (byte)((buffer[5] >> 6) & 0x1);
@@ -119,7 +119,7 @@ namespace RF_Setting
             this.Name = "E32";
             this.ID = 0x46;
 
-            this.Additional = (byte)30;
+            this.Additional = 30;
 
             this.Freq_base = 160;
             // 250 kHz per channel. Get_Freq_Now divides by 1000.0, so the product becomes MHz

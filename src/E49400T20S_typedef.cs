@@ -159,15 +159,15 @@ namespace RF_Setting
                 case Param_string.Addr: return Convert.ToString((this.Param.ADDH << 8) | this.Param.ADDL, 10);
                 // Indexing is safe only because the decode masks each field to the array's size.
                 // The base-class arrays must cover 0-3 for parity and 0-7 for baud.
-                case Param_string.Parity: return Uart_Parity_enum[(int)this.Param.SPED.Pairty];
-                case Param_string.AirRate: return Air_Rate_enum[(int)this.Param.SPED.Air_rate];
+                case Param_string.Parity: return Uart_Parity_enum[this.Param.SPED.Pairty];
+                case Param_string.AirRate: return Air_Rate_enum[this.Param.SPED.Air_rate];
                 case Param_string.Channel: return Convert.ToString(this.Param.CHAN);
-                case Param_string.Power: return PA_Level_enum[(int)this.Param.OPTION.PA_level];
-                case Param_string.UartRate: return Uart_Rate_enum[(int)this.Param.SPED.UART_Baud];
+                case Param_string.Power: return PA_Level_enum[this.Param.OPTION.PA_level];
+                case Param_string.UartRate: return Uart_Rate_enum[this.Param.SPED.UART_Baud];
                 case Param_string.Mode: //cfg
                     // Fixed_enable is 0 or 1 after decoding, so the mode arrays need two entries.
-                    if (language == "CN") return Convert.ToString(Fixed_enum_CN[(int)this.Param.OPTION.Fixed_enable]);
-                    else if (language == "EN") return Convert.ToString(Fixed_enum_EN[(int)this.Param.OPTION.Fixed_enable]);
+                    if (language == "CN") return Convert.ToString(Fixed_enum_CN[this.Param.OPTION.Fixed_enable]);
+                    else if (language == "EN") return Convert.ToString(Fixed_enum_EN[this.Param.OPTION.Fixed_enable]);
                     else break;
                 case Param_string.Reserved1: break;
                 case Param_string.Reserved2: break;
@@ -290,7 +290,7 @@ namespace RF_Setting
             SPED.Pairty = (byte)((buffer[3] >> 6) & 0x03);
             SPED.UART_Baud = (byte)((buffer[3] >> 3) & 0x07);
             SPED.Air_rate = (byte)((buffer[3] >> 0) & 0x07);
-            CHAN = (byte)(buffer[4]);
+            CHAN = buffer[4];
             OPTION.Fixed_enable = (byte)((buffer[5] >> 7) & 0x01);
             OPTION.PA_level = (byte)((buffer[5] >> 0) & 0x03);
         }

@@ -76,7 +76,7 @@ namespace RF_Setting
             this.SPED.UART_Baud = (byte)((buffer[3] >> 3) & 0x7);
             this.SPED.Air_rate = (byte)((buffer[3] >> 0) & 0x7);
 
-            this.CHAN = (byte)(buffer[4]);
+            this.CHAN = buffer[4];
 
             this.OPTION.Fixed_enable = (byte)((buffer[5] >> 7) & 0x1);
             this.OPTION.IO_mode = (byte)((buffer[5] >> 6) & 0x1);
@@ -115,7 +115,7 @@ namespace RF_Setting
             this.Name = "E30";
             this.ID = 0x50;
 
-            this.Additional = (byte)0x14;
+            this.Additional = 0x14;
 
             this.Freq_base = 148.0;
             // 100 kHz per channel; the division by 1000.0 turns it into MHz.

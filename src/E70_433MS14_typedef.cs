@@ -166,12 +166,12 @@ namespace RF_Setting
 
             // Byte 4 is CHANLEN.Get_value(), which packs channel and packet length together. It is
             // not CHAN alone as in the other models.
-            data[0] = (byte)(0xc0);
-            data[1] = (byte)(this.Param.ADDH);
-            data[2] = (byte)(this.Param.ADDL);
-            data[3] = (byte)(this.Param.SPED.Get_value());
-            data[4] = (byte)(this.Param.CHANLEN.Get_value());
-            data[5] = (byte)(this.Param.OPTION.Get_value());
+            data[0] = 0xc0;
+            data[1] = this.Param.ADDH;
+            data[2] = this.Param.ADDL;
+            data[3] = this.Param.SPED.Get_value();
+            data[4] = this.Param.CHANLEN.Get_value();
+            data[5] = this.Param.OPTION.Get_value();
 
             return data;
         }

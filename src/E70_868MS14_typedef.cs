@@ -123,9 +123,9 @@ namespace RF_Setting
             buffer[1] = Param.ADDH;
             //自己地址低位
             buffer[2] = Param.ADDL;
-            buffer[3] = (byte)Param.SPED.Get_value();
-            buffer[4] = (byte)Param.CHANLEN.Get_value();
-            buffer[5] = (byte)Param.OPTION.Get_value();
+            buffer[3] = Param.SPED.Get_value();
+            buffer[4] = Param.CHANLEN.Get_value();
+            buffer[5] = Param.OPTION.Get_value();
 
             return buffer;
         }

@@ -160,7 +160,7 @@ namespace RF_Setting
                 case Param_string.Addr:
                     // Rebuilds the 16-bit address and prints it in decimal. For example, ADDH=0x12
                     // and ADDL=0x34 give 4660.
-                    return Convert.ToString((int)this.Param.ADDH << 8 | (int)this.Param.ADDL, 10);//10进制打印地址
+                    return Convert.ToString(this.Param.ADDH << 8 | this.Param.ADDL, 10);//10进制打印地址
                 case Param_string.AirRate:
                     // The decoded field indexes the label array directly. A value past the array's
                     // end throws IndexOutOfRangeException.
@@ -393,8 +393,8 @@ namespace RF_Setting
         public void Convert_from_Bytes_to_Parameter(byte[] buffer)
         {
             /* ADDH ADDL */
-            ADDH = (byte)buffer[1];
-            ADDL = (byte)buffer[2];
+            ADDH = buffer[1];
+            ADDL = buffer[2];
 
             /* SPED */
             SPED.Parity = (byte)((buffer[3] >> 6) & 0x03);
@@ -403,7 +403,7 @@ namespace RF_Setting
             SPED.UART_Baud = (byte)((buffer[3] >> 3) & 0x07);
 
             /* CHAN */
-            CHAN = (byte)buffer[4];
+            CHAN = buffer[4];
 
             /* OPTION */
             OPTION.IO_mode = (byte)((buffer[5] >> 6) & 0x01);
@@ -534,7 +534,7 @@ namespace RF_Setting
             {
                 case Param_string.Addr:
                     // Same 16-bit address rebuild as the other models, printed in decimal.
-                    return Convert.ToString(((int)this.Param.ADDH << 8 | (int)this.Param.ADDL), 10);//10进制打印地址
+                    return Convert.ToString((this.Param.ADDH << 8 | this.Param.ADDL), 10);//10进制打印地址
                 case Param_string.AirRate:
                     break;
                 case Param_string.Channel:
@@ -746,8 +746,8 @@ namespace RF_Setting
         public void Convert_from_Bytes_to_Parameter(byte[] buffer)
         {
             /* ADDH ADDL */
-            ADDH = (byte)buffer[1];
-            ADDL = (byte)buffer[2];
+            ADDH = buffer[1];
+            ADDL = buffer[2];
 
             /* SPED */
             SPED.UART_Baud = (byte)((buffer[3] >> 3) & 0x07);
@@ -755,7 +755,7 @@ namespace RF_Setting
             SPED.Air_rate = (byte)((buffer[3]) & 0x07);
 
             /* CHAN */
-            CHAN = (byte)buffer[4];
+            CHAN = buffer[4];
 
 
             /* OPTION */
@@ -892,7 +892,7 @@ namespace RF_Setting
             switch (Param)
             {
                 case Param_string.Addr:
-                    return Convert.ToString((int)this.Param.ADDH << 8 | (int)this.Param.ADDL, 10);//10进制打印地址
+                    return Convert.ToString(this.Param.ADDH << 8 | this.Param.ADDL, 10);//10进制打印地址
                 case Param_string.AirRate:
                     // Indexes with the decoded 3-bit Air_rate; the array has a label for each.
                     return Air_Rate_enum[this.Param.SPED.Air_rate];
@@ -1042,8 +1042,8 @@ namespace RF_Setting
         public void Convert_from_Bytes_to_Parameter(byte[] buffer)
         {
             /* ADDH ADDL */
-            ADDH = (byte)buffer[1];
-            ADDL = (byte)buffer[2];
+            ADDH = buffer[1];
+            ADDL = buffer[2];
 
             /* SPED */
             SPED.Pairty = (byte)((buffer[3] >> 6) & 0x03);
@@ -1051,7 +1051,7 @@ namespace RF_Setting
             SPED.Air_rate = (byte)((buffer[3]) & 0x07);
 
             /* CHAN */
-            CHAN = (byte)buffer[4];
+            CHAN = buffer[4];
 
 
             /* OPTION */
