@@ -135,43 +135,43 @@ namespace RF_Setting
         {
             switch (Param)
             {
-                case global::RF_Setting.Module.Param_string.Addr:
+                case Param_string.Addr:
                     // Joins ADDH and ADDL back into one decimal number. For example, 0x12 and 0x34
                     // give "4660".
                     return Convert.ToString(this.Param.ADDH << 8 | this.Param.ADDL, 10);
-                case global::RF_Setting.Module.Param_string.AirRate:
+                case Param_string.AirRate:
                     // Each table is indexed straight by a stored field. A field value past the end
                     // of its table throws instead of returning text.
                     return Air_Rate_enum[this.Param.SPED.Air_rate];
-                case global::RF_Setting.Module.Param_string.Channel:
+                case Param_string.Channel:
                     return Convert.ToString(this.Param.CHANLEN.CHAN, 10);
-                case global::RF_Setting.Module.Param_string.FEC:
+                case Param_string.FEC:
                     if (language == "CN") return Convert.ToString(FEC_enum_CN[this.Param.OPTION.FEC_enable]);
                     else if (language == "EN") return Convert.ToString(FEC_enum_EN[this.Param.OPTION.FEC_enable]);
                     break;
-                case global::RF_Setting.Module.Param_string.IO:
+                case Param_string.IO:
                     if (language == "CN") return Convert.ToString(IO_mode_enum_CN[this.Param.OPTION.IO_mode]);
                     else if (language == "EN") return Convert.ToString(IO_mode_enum_EN[this.Param.OPTION.IO_mode]);
                     break;
-                case global::RF_Setting.Module.Param_string.Mode:
+                case Param_string.Mode:
                     if (language == "CN") return Convert.ToString(Fixed_enum_CN[this.Param.OPTION.Fixed_enable]);
                     else if (language == "EN") return Convert.ToString(Fixed_enum_EN[this.Param.OPTION.Fixed_enable]);
                     break;
-                case global::RF_Setting.Module.Param_string.Parity:
+                case Param_string.Parity:
                     return Uart_Parity_enum[this.Param.SPED.Parity];
-                case global::RF_Setting.Module.Param_string.Power:
+                case Param_string.Power:
                     return PA_Level_enum[this.Param.OPTION.PA_level];
-                case global::RF_Setting.Module.Param_string.UartRate:
+                case Param_string.UartRate:
                     return Uart_Rate_enum[this.Param.SPED.UART_Baud];
-                case global::RF_Setting.Module.Param_string.WOR:
+                case Param_string.WOR:
                     return WOR_enum[this.Param.OPTION.WOR_timing];
-                case global::RF_Setting.Module.Param_string.Reserved1:
+                case Param_string.Reserved1:
                     // The band label is chosen only by an exact match of Freq_base. Any other base
                     // falls through and returns null.
                     if (Freq_base == 861.0) return "868";
                     else if (Freq_base == 907.0) return "915";
                     break;
-                case global::RF_Setting.Module.Param_string.Reserved2:
+                case Param_string.Reserved2:
                     if (language == "CN") return Reserved2_enum_CN[this.Param.CHANLEN.PACKAGE_length];
                     else if (language == "EN") return Reserved2_enum_EN[this.Param.CHANLEN.PACKAGE_length];
                     break;
@@ -183,23 +183,23 @@ namespace RF_Setting
         {
             switch (Param)
             {
-                case global::RF_Setting.Module.Param_string.Addr:
+                case Param_string.Addr:
                     if (language == "CN") return "10进制";
                     else if (language == "EN") return "Decimal Format";
                     break;
-                case global::RF_Setting.Module.Param_string.AirRate:
+                case Param_string.AirRate:
                     if (language == "CN") return "数据在空中传输的速率";
                     else if (language == "EN") return "Data rate in the air";
                     break;
-                case global::RF_Setting.Module.Param_string.Channel:
+                case Param_string.Channel:
                     if (language == "CN") return "不同信道对应不同频率,10进制";
                     else if (language == "EN") return "Carrier Frequency,Decimal";
                     break;
-                case global::RF_Setting.Module.Param_string.FEC:
+                case Param_string.FEC:
                     if (language == "CN") return "前向纠错算法";
                     else if (language == "EN") return "Forward Error Correction";
                     break;
-                case global::RF_Setting.Module.Param_string.IO:
+                case Param_string.IO:
                     if (language == "CN")
                     {
                         // Any IO_mode other than zero is shown as push-pull.
@@ -212,11 +212,11 @@ namespace RF_Setting
                         else return "PushPull,PullUp";
                     }
                     break;
-                case global::RF_Setting.Module.Param_string.Mode:
+                case Param_string.Mode:
                     if (language == "CN") return "透传或定点";
                     else if (language == "EN") return "Open FixedMode or not";
                     break;
-                case global::RF_Setting.Module.Param_string.Parity:
+                case Param_string.Parity:
                     if (language == "CN")
                     {
                         // Parity code 3 is shown as no parity, the same as code 0.
@@ -231,19 +231,19 @@ namespace RF_Setting
                         else if (this.Param.SPED.Parity == 0x02) return "Even Parity";
                     }
                     break;
-                case global::RF_Setting.Module.Param_string.Power:
+                case Param_string.Power:
                     if (language == "CN") return "模块发射功率";
                     else if (language == "EN") return "RF Output Power";
                     break;
-                case global::RF_Setting.Module.Param_string.UartRate:
+                case Param_string.UartRate:
                     if (language == "CN") return "串口波特率";
                     else if (language == "EN") return "Uart BaudRate";
                     break;
-                case global::RF_Setting.Module.Param_string.WOR:
+                case Param_string.WOR:
                     if (language == "CN") return "无线唤醒时间";
                     else if (language == "EN") return "Work On Radio Timing";
                     break;
-                case global::RF_Setting.Module.Param_string.Reserved2:
+                case Param_string.Reserved2:
                     if (language == "CN") return "设置连传发送包长度";
                     else if (language == "EN") return "Set the length of sending data ";
                     break;
