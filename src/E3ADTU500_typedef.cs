@@ -153,19 +153,17 @@ namespace RF_Setting
         public override string Get_Param_Now()
         {
 
-            String Str = "0x" + Convert.ToString(Param.ADDH, 16)
+            return "0x" + Convert.ToString(Param.ADDH, 16)
                      + ", 0x" + Convert.ToString(Param.ADDL, 16)
                      + ", 0x" + Convert.ToString(Param.SPED.Get_value(), 16)
                      + ", 0x" + Convert.ToString(Param.CHAN, 16)
                      + ", 0x" + Convert.ToString(Param.OPTION.Get_value(), 16);
-            return Str;
         }
         public override string Get_Freq_Now()
         {
             // For example, CHAN 100 gives 100*100/1000 + 425 = 435.0 MHz. The highest channel,
             // 255, gives 450.5 MHz.
-            String Str = (((double)(Param.CHAN) * Freq_step) / 1000 + Freq_base).ToString("f1") + "MHz";
-            return Str;
+            return (((double)(Param.CHAN) * Freq_step) / 1000 + Freq_base).ToString("f1") + "MHz";
         }
 
 

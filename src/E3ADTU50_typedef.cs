@@ -159,19 +159,17 @@ namespace RF_Setting
         public override string Get_Param_Now()
         {
 
-            String Str = "0x" + Convert.ToString(Param.ADDH, 16)
+            return "0x" + Convert.ToString(Param.ADDH, 16)
                      + ", 0x" + Convert.ToString(Param.ADDL, 16)
                      + ", 0x" + Convert.ToString(Param.SPED.Get_value(), 16)
                      + ", 0x" + Convert.ToString(Param.CHAN, 16)
                      + ", 0x" + Convert.ToString(Param.OPTION.Get_value(), 16);
-            return Str;
         }
         public override string Get_Freq_Now()
         {
             // 425 + CHAN*100/1000. For example, CHAN 23 gives 427.3 MHz, and CHAN 255 gives 450.5
             // MHz. "f1" keeps one decimal, which fits the 0.1 MHz step.
-            String Str = (((double)(Param.CHAN) * Freq_step) / 1000 + Freq_base).ToString("f1") + "MHz";
-            return Str;
+            return (((double)(Param.CHAN) * Freq_step) / 1000 + Freq_base).ToString("f1") + "MHz";
         }
 
 

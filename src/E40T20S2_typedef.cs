@@ -224,19 +224,17 @@ namespace RF_Setting
         public override string Get_Param_Now()
         {
 
-            String Str = "0x" + Convert.ToString(Param.ADDH, 16)
+            return "0x" + Convert.ToString(Param.ADDH, 16)
                       + ", 0x" + Convert.ToString(Param.ADDL, 16)
                       + ", 0x" + Convert.ToString(Param.SPED.Get_value(), 16)
                       + ", 0x" + Convert.ToString(Param.CHAN, 16)
                       + ", 0x" + Convert.ToString(Param.OPTION.Get_value(), 16);
-            return Str;
         }
         public override string Get_Freq_Now()
         {
             // For example, CHAN 10 gives 10*250/1000 + 425 = 427.50 MHz, and CHAN 63 gives 440.75
             // MHz. "f2" is needed because the step is a quarter MHz.
-            String Str = (((double)(Param.CHAN) * Freq_step) / 1000 + Freq_base).ToString("f2") + "MHz";
-            return Str;
+            return (((double)(Param.CHAN) * Freq_step) / 1000 + Freq_base).ToString("f2") + "MHz";
         }
 
 

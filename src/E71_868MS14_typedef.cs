@@ -202,10 +202,8 @@ namespace RF_Setting
         /// </summary>
         public override string Get_Param_Now()
         {
-            string str = "0x" + Convert.ToString(Param.ADDH, 16) + ", 0x" + Convert.ToString(Param.ADDL, 16) + ", 0x" + Convert.ToString(Param.SPED.Get_value(), 16) +
+            return "0x" + Convert.ToString(Param.ADDH, 16) + ", 0x" + Convert.ToString(Param.ADDL, 16) + ", 0x" + Convert.ToString(Param.SPED.Get_value(), 16) +
                 ", 0x" + Convert.ToString(Param.CHANLEN.Get_value(), 16) + ", 0x" + Convert.ToString(Param.OPTION.Get_value(), 16);
-
-            return str;
         }
         /// <summary>
         /// The frequency is base + CH*step/1000, shown to one decimal place. For example, CH 10
