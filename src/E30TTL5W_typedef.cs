@@ -250,30 +250,30 @@ namespace RF_Setting
                     if (language == "CN")
                     {
                         // Parity values 0 and 3 both mean no parity.
-                        if (this.Param.SPED.Parity == 0x00 || this.Param.SPED.Parity == 0x03)
+                        if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free || this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free2)
                         {
                             result = "无奇偶校验";
                         }
-                        else if (this.Param.SPED.Parity == 0x01)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Odd)
                         {
                             result = "奇校验";
                         }
-                        else if (this.Param.SPED.Parity == 0x02)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Even)
                         {
                             result = "偶校验";
                         }
                     }
                     else if (language == "EN")
                     {
-                        if (this.Param.SPED.Parity == 0x00 || this.Param.SPED.Parity == 0x03)
+                        if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free || this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free2)
                         {
                             result = "None Parity";
                         }
-                        else if (this.Param.SPED.Parity == 0x01)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Odd)
                         {
                             result = "Odd Parity";
                         }
-                        else if (this.Param.SPED.Parity == 0x02)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Even)
                         {
                             result = "Even Parity";
                         }

@@ -204,15 +204,15 @@ namespace RF_Setting
                         if (language == "CN")
                         {
                             // Parity code 3 shows as no parity.
-                            if (this.Param.SPED.Parity == 0 || this.Param.SPED.Parity == 3) { return ("无奇偶校验"); }
-                            else if (this.Param.SPED.Parity == 1) { return ("奇校验"); }
-                            else if (this.Param.SPED.Parity == 2) { return ("偶校验"); }
+                            if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free || this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free2) { return ("无奇偶校验"); }
+                            else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Odd) { return ("奇校验"); }
+                            else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Even) { return ("偶校验"); }
                         }
                         else if (language == "EN")
                         {
-                            if (this.Param.SPED.Parity == 0 || this.Param.SPED.Parity == 3) { return "None Parity"; }
-                            else if (this.Param.SPED.Parity == 1) { return "Odd Parity"; }
-                            else if (this.Param.SPED.Parity == 2) { return "Even Parity"; }
+                            if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free || this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free2) { return "None Parity"; }
+                            else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Odd) { return "Odd Parity"; }
+                            else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Even) { return "Even Parity"; }
                         }
                         break;
                     }

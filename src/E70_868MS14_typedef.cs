@@ -301,15 +301,15 @@ namespace RF_Setting
                     {
                         // Parity code 3 is treated the same as 0. For a code above 3, no text is
                         // returned and the method falls through to null.
-                        if (this.Param.SPED.Parity == 0x00 || this.Param.SPED.Parity == 0x03)
+                        if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free || this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free2)
                         {
                             return "无奇偶校验";
                         }
-                        else if (this.Param.SPED.Parity == 0x01)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Odd)
                         {
                             return "奇校验";
                         }
-                        else if (this.Param.SPED.Parity == 0x02)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Even)
                         {
                             return "偶校验";
                         }
@@ -317,15 +317,15 @@ namespace RF_Setting
 
                     else if (language == "EN")
                     {
-                        if (this.Param.SPED.Parity == 0x00 || this.Param.SPED.Parity == 0x03)
+                        if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free || this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free2)
                         {
                             return "None Parity";
                         }
-                        else if (this.Param.SPED.Parity == 0x01)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Odd)
                         {
                             return "Odd Parity";
                         }
-                        else if (this.Param.SPED.Parity == 0x02)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Even)
                         {
                             return "Even Parity";
                         }

@@ -348,30 +348,30 @@ namespace RF_Setting
                     {
                         // Parity code 3 is described the same way as 0, as no parity. Any code
                         // above 3 falls through to null.
-                        if (this.Param.SPED.Parity == 0 || this.Param.SPED.Parity == 3)
+                        if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free || this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free2)
                         {
                             return "无奇偶校验";
                         }
-                        else if (this.Param.SPED.Parity == 1)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Odd)
                         {
                             return "奇校验";
                         }
-                        else if (this.Param.SPED.Parity == 2)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Even)
                         {
                             return "偶校验";
                         }
                     }
                     else if (language == "EN")
                     {
-                        if (this.Param.SPED.Parity == 0 || this.Param.SPED.Parity == 3)
+                        if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free || this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free2)
                         {
                             return "None Parity";
                         }
-                        else if (this.Param.SPED.Parity == 1)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Odd)
                         {
                             return "Odd Parity";
                         }
-                        else if (this.Param.SPED.Parity == 2)
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Even)
                         {
                             return "Even Parity";
                         }

@@ -214,15 +214,15 @@ namespace RF_Setting
                     {
                         // Codes 0 and 3 both mean no parity. A code above 3 finds no match and
                         // returns null.
-                        if (this.Param.SPED.Parity == 0x00 || this.Param.SPED.Parity == 0x03) return "无奇偶校验";
-                        else if (this.Param.SPED.Parity == 0x01) return "奇校验";
-                        else if (this.Param.SPED.Parity == 0x02) return "偶校验";
+                        if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free || this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free2) return "无奇偶校验";
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Odd) return "奇校验";
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Even) return "偶校验";
                     }
                     else if (language == "EN")
                     {
-                        if (this.Param.SPED.Parity == 0x00 || this.Param.SPED.Parity == 0x03) return "None Parity";
-                        else if (this.Param.SPED.Parity == 0x01) return "Odd Parity";
-                        else if (this.Param.SPED.Parity == 0x02) return "Even Parity";
+                        if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free || this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Free2) return "None Parity";
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Odd) return "Odd Parity";
+                        else if (this.Param.SPED.Parity == (uint)SPED_typedef.Parity_perf.Parity_Even) return "Even Parity";
                     }
                     break;
                 case Param_string.Power:
