@@ -149,17 +149,17 @@ namespace RF_Setting
             switch (Param)
             {
                 // Shows the 12-bit address in decimal, without the resend nibble.
-                case Param_string.Addr: return Convert.ToString((this.Param.ADDH << 8 | this.Param.ADDL), 10); break;
-                case Param_string.AirRate: return Air_Rate_enum[this.Param.SPED.Air_rate]; break;
-                case Param_string.Channel: return Convert.ToString(this.Param.CHAN); break;
+                case Param_string.Addr: return Convert.ToString((this.Param.ADDH << 8 | this.Param.ADDL), 10);
+                case Param_string.AirRate: return Air_Rate_enum[this.Param.SPED.Air_rate];
+                case Param_string.Channel: return Convert.ToString(this.Param.CHAN);
                 case Param_string.FEC: break;
                 case Param_string.IO: if (language == "CN") return Convert.ToString(IO_mode_enum_CN[this.Param.OPTION.IO_mode]); else if (language == "EN") return Convert.ToString(IO_mode_enum_EN[this.Param.OPTION.IO_mode]); break;
                 case Param_string.Mode: if (language == "CN") return Convert.ToString(Fixed_enum_CN[this.Param.OPTION.Fixed_enable]); else if (language == "EN") return Convert.ToString(Fixed_enum_EN[this.Param.OPTION.Fixed_enable]); break;
-                case Param_string.Parity: return Uart_Parity_enum[this.Param.SPED.Parity]; break;
-                case Param_string.Power: return PA_Level_enum[this.Param.OPTION.PA_level]; break;
-                case Param_string.UartRate: return Uart_Rate_enum[this.Param.SPED.UART_Baud]; break;
+                case Param_string.Parity: return Uart_Parity_enum[this.Param.SPED.Parity];
+                case Param_string.Power: return PA_Level_enum[this.Param.OPTION.PA_level];
+                case Param_string.UartRate: return Uart_Rate_enum[this.Param.SPED.UART_Baud];
                 case Param_string.WOR: break;
-                case Param_string.Reserved1: return Convert.ToString(this.Param.ReSend_times); break;    //重发次数
+                case Param_string.Reserved1: return Convert.ToString(this.Param.ReSend_times);    //重发次数
                 case Param_string.Reserved2: break;
             }
             return null;
