@@ -123,18 +123,14 @@ namespace RF_Setting
         /// </summary>
         public override string Get_Param_Now()
         {
-            string text;
-            text = "0x" + Convert.ToString(this.Param.ADDH, 16) + ", " + "0x" + Convert.ToString(this.Param.ADDL, 16) + ", " + "0x" + Convert.ToString(this.Param.SPED.Get_value(), 16) + ", " + "0x" + Convert.ToString(this.Param.CHAN, 16) + ", " + "0x" + Convert.ToString(this.Param.OPTION.Get_value(), 16);
-            return text;
+            return "0x" + Convert.ToString(this.Param.ADDH, 16) + ", " + "0x" + Convert.ToString(this.Param.ADDL, 16) + ", " + "0x" + Convert.ToString(this.Param.SPED.Get_value(), 16) + ", " + "0x" + Convert.ToString(this.Param.CHAN, 16) + ", " + "0x" + Convert.ToString(this.Param.OPTION.Get_value(), 16);
         }
 
         public override string Get_Freq_Now()
         {
-            double Freq_cur;
             // Example: CHAN 80 gives 80 * 100 / 1000.0 + 425.0 = 433.0, shown as "433.0MHz" with
             // one decimal place.
-            Freq_cur = (double)this.Param.CHAN * Freq_step / 1000.0 + Freq_base;
-            return Freq_cur.ToString("f1") + "MHz";
+            return ((double)this.Param.CHAN * Freq_step / 1000.0 + Freq_base).ToString("f1") + "MHz";
         }
 
         /// <summary>

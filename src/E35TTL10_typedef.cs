@@ -115,17 +115,13 @@ namespace RF_Setting
         /// </summary>
         public override string Get_Param_Now()
         {
-            string text;
-            text = "0x" + Convert.ToString(this.Param.ADDH, 16) + ", " + "0x" + Convert.ToString(this.Param.ADDL, 16) + ", " + "0x" + Convert.ToString(this.Param.SPED.Get_value(), 16) + ", " + "0x" + Convert.ToString(this.Param.CHAN, 16) + ", " + "0x" + Convert.ToString(this.Param.OPTION.Get_value(), 16);
-            return text;
+            return "0x" + Convert.ToString(this.Param.ADDH, 16) + ", " + "0x" + Convert.ToString(this.Param.ADDL, 16) + ", " + "0x" + Convert.ToString(this.Param.SPED.Get_value(), 16) + ", " + "0x" + Convert.ToString(this.Param.CHAN, 16) + ", " + "0x" + Convert.ToString(this.Param.OPTION.Get_value(), 16);
         }
 
         public override string Get_Freq_Now()
         {
-            double Freq_cur;
             // Example: CHAN 150 gives 150 * 100 / 1000.0 + 475.0 = 490.0, shown as "490.0MHz".
-            Freq_cur = (double)this.Param.CHAN * Freq_step / 1000.0 + Freq_base;
-            return Freq_cur.ToString("f1") + "MHz";
+            return ((double)this.Param.CHAN * Freq_step / 1000.0 + Freq_base).ToString("f1") + "MHz";
         }
 
         /// <summary>
