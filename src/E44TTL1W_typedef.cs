@@ -72,25 +72,25 @@ namespace RF_Setting
 
         public override byte[] Convert_from_Parameter_to_Bytes()
         {
-            byte[] array = new byte[6];
+            byte[] buffer = new byte[6];
 
             //文件头
-            array[0] = 0xC0;
+            buffer[0] = 0xC0;
 
             //模块地址
-            array[1] = this.Param.ADDH;
-            array[2] = this.Param.ADDL;
+            buffer[1] = this.Param.ADDH;
+            buffer[2] = this.Param.ADDL;
 
             //串口校验,串口波特率,空中速率
-            array[3] = this.Param.SPED.Get_value();
+            buffer[3] = this.Param.SPED.Get_value();
 
             //模块信道
-            array[4] = this.Param.CHAN;
+            buffer[4] = this.Param.CHAN;
 
             //发射功率,IO电平,透传or定点/休眠or遥控
-            array[5] = this.Param.OPTION.Get_value();
+            buffer[5] = this.Param.OPTION.Get_value();
 
-            return array;
+            return buffer;
         }
 
         public override void Convert_from_Bytes_to_Parameter(byte[] buffer)
