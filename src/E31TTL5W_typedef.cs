@@ -3,7 +3,7 @@ using System;
 namespace RF_Setting
 {
     //Modulo E31
-    public class E31TTL5W_typedef : RF_Setting.Module
+    public class E31TTL5W_typedef : Module
     {
         /// <summary>
         /// All getters read and Write_Param fills this one parameter block, so the displayed values

@@ -3,7 +3,7 @@ using System;
 namespace RF_Setting
 {
     //Modulo E32
-    public class E32TTL5W_typedef : RF_Setting.Module
+    public class E32TTL5W_typedef : Module
     {
         /// <summary>
         /// Holds the current E32 settings that the conversions and the getters read and write.

@@ -6,7 +6,7 @@ namespace RF_Setting
     /// Settings model for the E330-400T13S/D module. Holds one parameter set and packs it into, or
     /// unpacks it from, a six-byte frame whose first byte is always 0xC0 on output.
     /// </summary>
-    public class E330_400T13S_typedef : RF_Setting.Module
+    public class E330_400T13S_typedef : Module
     {
         #region init
         /// <summary>

@@ -6,7 +6,7 @@ namespace RF_Setting
     /// Settings model for the E330-915T13S/D module. Uses the same frame layout and the same
     /// E330_Parameter as the 400 MHz model, but with a different frequency plan and defaults.
     /// </summary>
-    public class E330_915T13S_typedef : RF_Setting.Module
+    public class E330_915T13S_typedef : Module
     {
         #region init
         E330_Parameter Param = new E330_Parameter();

@@ -6,7 +6,7 @@ namespace RF_Setting
     /// Settings model for the E34-2G4H27D module. The resend count shares frame byte 1 with the
     /// address high byte, and FEC and WOR are not set here.
     /// </summary>
-    public class E34TTL500_typedef : RF_Setting.Module
+    public class E34TTL500_typedef : Module
     {
         #region init
         /// <summary>

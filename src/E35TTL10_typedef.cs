@@ -3,7 +3,7 @@ using System;
 namespace RF_Setting
 {
     //Modulo E35
-    public class E35TTL10_typedef : RF_Setting.Module
+    public class E35TTL10_typedef : Module
     {
         /// <summary>
         /// Current E35 settings, shared by the encoder, the decoder and every display getter.
