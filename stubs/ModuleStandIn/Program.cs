@@ -233,6 +233,8 @@ namespace RF_Setting.StandIn
                         if (block[2] == 0)
                         {
                             Send(new byte[] { ACK });
+                            // A closed pseudo-terminal drops what the sender has not read yet.
+                            System.Threading.Thread.Sleep(1000);
                             return;
                         }
                         string[] header = Encoding.ASCII.GetString(block, 2, length).Split('\0');
